@@ -35,8 +35,31 @@ namespace Example
             App.AddonConfigs.Add(UIConfig);
             UIRoot = new GameObject("UI");
             UnityEngine.Object.DontDestroyOnLoad(UIRoot);
+            if (_start == "replay-demo" || _start == "force-touch-demo")
+            {
+                BuildDemo(_start);
+                return;
+            }
+            BuildAssets();
+            BuildWindows();
+            BuildGarage();
+            BuildCarConfig();
+            BuildDrive();
+            BuildRewards();
+            BuildRevenue();
+            BuildAnalytics();
             l_appObject.SetActive(true);
         }
+
+        static partial void BuildDemo(string _start);
+        static partial void BuildAssets();
+        static partial void BuildWindows();
+        static partial void BuildGarage();
+        static partial void BuildCarConfig();
+        static partial void BuildDrive();
+        static partial void BuildRewards();
+        static partial void BuildRevenue();
+        static partial void BuildAnalytics();
 
         /// <summary>
         /// Adds a window, named after its id, under the UI root and registers it.

@@ -1,0 +1,53 @@
+using UnityEngine;
+
+namespace GameLibrary.Revenue.IAP.Addons.Data
+{
+    /// <summary>
+    /// A product of the store or of the in-game shop. GivePurchase hands the goods to the current
+    /// user through GivePurchaseImpl.
+    /// </summary>
+    public abstract class InAppPurchaseItem : ScriptableObject
+    {
+        /// <summary>
+        /// The product identifier in the store and in analytics.
+        /// </summary>
+        public string ProductName;
+
+        /// <summary>
+        /// The UI shown for the product in shops and purchase popups.
+        /// </summary>
+        public GameObject PrefabUI;
+
+        /// <summary>
+        /// The store price, shown as is.
+        /// </summary>
+        public string StorePriceDisplay = string.Empty;
+
+        public virtual uint Price
+        {
+            get
+            {
+                return 0;
+            }
+        }
+
+        public virtual string PriceDisplay
+        {
+            get
+            {
+                return StorePriceDisplay;
+            }
+        }
+
+        public abstract bool PurchaseWithRealMoney { get; }
+
+        public abstract string QuantityDisplay { get; }
+
+        public abstract bool GivePurchaseImpl();
+
+        public bool GivePurchase()
+        {
+            return GivePurchaseImpl();
+        }
+    }
+}
