@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using GameLibrary.Core.Actions;
 using UnityEngine.UI;
 using System.Collections;
 using GameLibrary.Core.Utils;

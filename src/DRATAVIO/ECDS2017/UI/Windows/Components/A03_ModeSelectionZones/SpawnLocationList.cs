@@ -6,12 +6,10 @@ using DRATAVIO.ECDS2017.Gameplay;
 using DRATAVIO.ECDS2017.Gameplay.Common;
 using DRATAVIO.ECDS2017.SaveGame.Data;
 using GameLibrary.Core.App;
-using GameLibrary.Core.ScriptableObjects;
 using GameLibrary.Core.UI.Windows.Utils;
 using GameLibrary.Core.Utils;
 using UnityEngine;
 using UnityEngine.UI;
-using GameLibrary.Core.UI.Windows.Utils.Defines;
 using GameLibrary.Core.Utils.CustomYields;
 
 namespace DRATAVIO.ECDS2017.UI.Windows.Components.A03_ModeSelectionZones {

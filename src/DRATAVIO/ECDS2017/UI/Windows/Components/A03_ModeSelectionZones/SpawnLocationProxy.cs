@@ -9,7 +9,6 @@ using UnityEngine.UI;
 using GameLibrary.Gameplay.Tweaks.Addons;
 using DRATAVIO.ECDS2017.Gameplay.Tweaks;
 using DRATAVIO.ECDS2017.Gameplay.Tweaks.Data.ZoneUnlock;
-using DRATAVIO.ECDS2017.Gameplay.Stats;
 using DRATAVIO.ECDS2017.Gameplay.Tweaks.Data.ZoneUnlock.Implementation;
 using DRATAVIO.ECDS2017.UI.Utils;
 using DRATAVIO.ECDS2017.Gameplay.Common;

@@ -13,6 +13,8 @@ using System;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Core = GameLibrary.Core;
+using Enums = DRATAVIO.ECDS2017.Gameplay.Common.Enums;
 
 namespace DRATAVIO.ECDS2017.UI.Windows.Components.C03_CarConfig
 {
