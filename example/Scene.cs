@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using GameLibrary.Core.App;
+using GameLibrary.Core.UI.Input.Model.Navigation;
 using GameLibrary.Core.UI.Addons.Config;
 using GameLibrary.Core.UI.Windows.Database;
 using GameLibrary.Core.UI.Windows.ViewController;
@@ -72,6 +73,20 @@ namespace Example
             Fill(l_view);
             UIConfig.Windows.Add(new UIBackendAddonConfig.WindowEntry { Id = _id, View = l_view });
             return l_view;
+        }
+
+        /// <summary>
+        /// Adds a button that opens the target window with the configuration, or goes back when
+        /// the target is NONE.
+        /// </summary>
+        public static InputWindowNavigation AddNavigationButton(GameObject _parent, string _name, WindowId _target, WindowConfiguration _configuration = null)
+        {
+            GameObject l_button = AddChild(_parent, _name);
+            InputWindowNavigation l_navigation = l_button.AddComponent<InputWindowNavigation>();
+            l_navigation.Target = _target;
+            l_navigation.WindowConfiguration = _configuration;
+            l_button.AddComponent<Button>().onClick.AddListener(l_navigation.Navigate);
+            return l_navigation;
         }
 
         public static GameObject AddChild(GameObject _parent, string _name)

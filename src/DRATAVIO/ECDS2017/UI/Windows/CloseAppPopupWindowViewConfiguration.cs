@@ -1,4 +1,5 @@
 using GameLibrary.Core.UI.Addons;
+using GameLibrary.Core.App;
 using GameLibrary.Core.UI.Windows.Controller;
 using GameLibrary.Core.UI.Windows.Database;
 using GameLibrary.Core.Utils;

@@ -102,9 +102,9 @@ namespace DRATAVIO.ECDS2017.UI.Windows
 
                 // Setup brownish/red message
                 MessageLabel.text = conf.Message;
-                MessageLabel.gameObject.SetActive(conf.IsMessageRed);
+                MessageLabel.gameObject.SetActive(!conf.IsMessageRed);
                 MessageRedLabel.text = conf.Message;
-                MessageRedLabel.gameObject.SetActive(!conf.IsMessageRed);
+                MessageRedLabel.gameObject.SetActive(conf.IsMessageRed);
 
                 // Setup right image
                 RightImage.text = conf.RightImage;
