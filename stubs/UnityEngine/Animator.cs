@@ -24,7 +24,7 @@ namespace UnityEngine
         private List<string> m_triggers = new List<string>();
         private Dictionary<string, float> m_floats = new Dictionary<string, float>();
         private Dictionary<string, bool> m_bools = new Dictionary<string, bool>();
-        private string m_current;
+        internal string m_current;
         private Transition m_active;
         private double m_transitionEnd;
 

@@ -218,7 +218,7 @@ namespace UnityEngine
             return _argument;
         }
 
-        /// <summary>Prints what a player sees: texts and images of active objects, then the last OnGUI pass.</summary>
+        /// <summary>Prints what a player sees: texts, images and animator states of active objects, then the last OnGUI pass.</summary>
         private static void Screen()
         {
             foreach (GameObject l_root in GameObject.s_all.ToArray())
@@ -238,6 +238,11 @@ namespace UnityEngine
                             {
                                 Out.WriteLine(PathOf(l_object) + ": " + l_text);
                             }
+                        }
+                        Animator l_animator = l_object.GetComponent<Animator>();
+                        if (l_animator != null && l_animator.enabled && l_animator.m_current != null)
+                        {
+                            Out.WriteLine(PathOf(l_object) + ": <" + l_animator.m_current + ">");
                         }
                     }
                 }

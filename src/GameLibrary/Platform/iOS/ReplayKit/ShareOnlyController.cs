@@ -8,9 +8,12 @@ namespace GameLibrary.Platform.iOS.ReplayKit
     {
         private void LateUpdate()
         {
-            // Deactivating itself here also stops LateUpdate, so the object will not turn itself
-            // back on.
-            gameObject.SetActive(Binding.IsAvailable && Binding.HaveRecordingAvailable);
+            // Shows or hides the children (the share button), not this object: deactivating itself
+            // would also stop LateUpdate, so it would not turn itself back on.
+            for (int i = 0; i < transform.childCount; i++)
+            {
+                transform.GetChild(i).gameObject.SetActive(Binding.IsAvailable && Binding.HaveRecordingAvailable);
+            }
         }
 
         public void ShareVideo()
