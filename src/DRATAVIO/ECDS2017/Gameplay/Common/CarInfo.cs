@@ -1,4 +1,3 @@
-using System.Globalization;
 using DRATAVIO.ECDS2017.Gameplay.Common.Enums;
 using UnityEngine;
 
@@ -10,16 +9,18 @@ namespace DRATAVIO.ECDS2017.Gameplay.Common
     [CreateAssetMenu(menuName = "DRATAVIO/ECDS 2017/Gameplay/Car Info")]
     public class CarInfo : ScriptableObject
     {
+        private static readonly string[] s_displayNames = { "Classic Coupe", "Light Roadster", "Sport GT", "Offroad Truck" };
+
         public CarType CarType;
         public Sprite CarSprite;
         public CarColorType StockColor;
 
         /// <summary>
-        /// The car's name as shown; car names are not translated (SPORT_GT gives "Sport Gt").
+        /// The car's name as shown; car names are not translated.
         /// </summary>
         public static string GetDisplayName(CarType _carType)
         {
-            return CultureInfo.InvariantCulture.TextInfo.ToTitleCase(_carType.ToString().Replace('_', ' ').ToLowerInvariant());
+            return s_displayNames[(int)_carType];
         }
     }
 }
