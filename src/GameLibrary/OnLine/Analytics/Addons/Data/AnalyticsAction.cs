@@ -1,5 +1,9 @@
 using System.Collections.Generic;
+using GameLibrary.Core.Addons.Interfaces;
 using GameLibrary.Core.App;
+using GameLibrary.Gameplay.Rewards;
+using GameLibrary.Gameplay.Rewards.Addons;
+using GameLibrary.Gameplay.Rewards.Addons.Config;
 using GameLibrary.OnLine.Analytics.Addons.Interfaces;
 
 namespace GameLibrary.OnLine.Analytics.Addons.Data
@@ -25,6 +29,15 @@ namespace GameLibrary.OnLine.Analytics.Addons.Data
             {
                 l_addon.SendEvent(EventName, l_params);
             }
+        }
+
+        /// <summary>
+        /// The reward addon's spawner, or null without a reward addon.
+        /// </summary>
+        protected RewardSpawner GetRewardSpawner()
+        {
+            RewardBackendAddon l_addon = GameApp.Instance.GetAddon<IBackendAddon>(RewardBackendAddon.ADDON_TOKEN) as RewardBackendAddon;
+            return l_addon != null ? ((RewardBackendAddonConfig)l_addon.AddonConfig).SpawnManager : null;
         }
     }
 }
