@@ -4,7 +4,6 @@ using System.Collections;
 using GameLibrary.Core.App;
 using GameLibrary.Core.Addons;
 using GameLibrary.Core.Addons.Data;
-using GameLibrary.Core.Addons.Exceptions;
 using GameLibrary.Revenue.Ads.Heyzap.Addons.Config;
 using GameLibrary.Revenue.Ads.Heyzap.Addons.Data;
 using GameLibrary.Revenue.Ads.Heyzap.Integration;

@@ -1,8 +1,6 @@
 using UnityEngine;
 using GameLibrary.Core.App;
 using GameLibrary.Core.Addons;
-using GameLibrary.Core.Utils.RuntimeProperties;
-using GameLibrary.Core.Maintenance;
 using GameLibrary.Core.Addons.Utils;
 using GameLibrary.Core.Addons.Tools;
 using GameLibrary.Revenue.Ads.Heyzap.Addons;
