@@ -1,5 +1,4 @@
 using GameLibrary.Core.App;
-using GameLibrary.Core.App.Addons;
 using GameLibrary.Revenue.IAP.Addons;
 using System;
 

@@ -19,15 +19,16 @@ namespace GameLibrary.Revenue.IAP.Addons.Data
         public GameObject PrefabUI;
 
         /// <summary>
-        /// The store price, shown as is.
+        /// The store price in whole units of the store's currency, and its text as shown.
         /// </summary>
+        public uint StorePrice;
         public string StorePriceDisplay = string.Empty;
 
         public virtual uint Price
         {
             get
             {
-                return 0;
+                return StorePrice;
             }
         }
 
