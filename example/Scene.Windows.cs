@@ -27,6 +27,7 @@ namespace Example
             AddNavigationButton(AddWindow<B13_RateUsWindowViewController>(WindowId.B13_RateUs).gameObject, "CloseButton", WindowId.NONE);
             AddNavigationButton(AddWindow<B30_CloudConflictWindowViewController>(WindowId.B30_CloudConflict).gameObject, "CloseButton", WindowId.NONE);
             AddWindow<B39_InGameInvalidVehicleWindowViewController>(WindowId.B39_InGameInvalidVehicle);
+            AddNavigationButton(AddWindow<B10_NewsFeedWindowViewController>(WindowId.B10_NewsFeed).gameObject, "CloseButton", WindowId.NONE);
         }
     }
 }
