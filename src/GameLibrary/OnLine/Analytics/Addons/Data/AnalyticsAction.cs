@@ -1,5 +1,11 @@
 using System.Collections.Generic;
+using GameLibrary.Core.Addons.Interfaces;
 using GameLibrary.Core.App;
+using GameLibrary.Gameplay.Rewards;
+using GameLibrary.Gameplay.Rewards.Addons;
+using GameLibrary.Gameplay.Rewards.Addons.Config;
+using GameLibrary.Gameplay.Tweaks;
+using GameLibrary.Gameplay.Tweaks.Addons;
 using GameLibrary.OnLine.Analytics.Addons.Interfaces;
 
 namespace GameLibrary.OnLine.Analytics.Addons.Data
@@ -25,6 +31,24 @@ namespace GameLibrary.OnLine.Analytics.Addons.Data
             {
                 l_addon.SendEvent(EventName, l_params);
             }
+        }
+
+        /// <summary>
+        /// The tweaks addon's data, or null without a tweaks addon.
+        /// </summary>
+        protected TweaksData GetTweaksData()
+        {
+            TweaksBackendAddon l_addon = GameApp.Instance.GetAddon<IBackendAddon>(TweaksBackendAddon.ADDON_TOKEN) as TweaksBackendAddon;
+            return l_addon != null ? l_addon.Data : null;
+        }
+
+        /// <summary>
+        /// The reward addon's spawner, or null without a reward addon.
+        /// </summary>
+        protected RewardSpawner GetRewardSpawner()
+        {
+            RewardBackendAddon l_addon = GameApp.Instance.GetAddon<IBackendAddon>(RewardBackendAddon.ADDON_TOKEN) as RewardBackendAddon;
+            return l_addon != null ? ((RewardBackendAddonConfig)l_addon.AddonConfig).SpawnManager : null;
         }
     }
 }
