@@ -1,5 +1,4 @@
 using GameLibrary.Core.App;
-using GameLibrary.Core.App.Addons;
 using GameLibrary.Core.UI.Windows.ViewController;
 using DRATAVIO.ECDS2017.Config;
 

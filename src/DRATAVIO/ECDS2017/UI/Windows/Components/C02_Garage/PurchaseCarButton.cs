@@ -6,7 +6,6 @@ using DRATAVIO.ECDS2017.Gameplay.Tweaks.Data.CarUpgrade;
 using DRATAVIO.ECDS2017.SaveGame.Data;
 using GameLibrary.Core.App;
 using GameLibrary.Core.SaveGame.Data;
-using GameLibrary.Core.UI.Input.Model.Navigation;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
@@ -16,7 +15,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C02_Garage
     /// <summary>
     /// A button that buys the shown car one way: soft currency, hard currency or blueprints. It is
     /// shown with its price only when the car can be bought that way. Tapped, it pays, marks the
-    /// car owned, saves, reports the result and, on success, opens the purchase confirmation.
+    /// car owned, saves and reports the result; a success also raises OnPurchaseSuccessEvent.
     /// </summary>
     public class PurchaseCarButton : MonoBehaviour
     {
@@ -25,14 +24,23 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C02_Garage
         {
         }
 
+        [Serializable]
+        public class PurchaseSuccessEvent : UnityEvent
+        {
+        }
+
         /// <summary>
         /// SOFT_CURRENCY, HARD_CURRENCY or BLUEPRINT.
         /// </summary>
         public CarUpgradeParameterType PaymentType;
         public TMP_Text PriceLabel;
-        public InputWindowNavigation ConfirmationNavigation;
 
         public PurchaseCarEvent OnPurchaseCarEvent = new PurchaseCarEvent();
+
+        /// <summary>
+        /// Raised after a purchase that succeeded, e.g. to open the purchase confirmation.
+        /// </summary>
+        public PurchaseSuccessEvent OnPurchaseSuccessEvent = new PurchaseSuccessEvent();
 
         private CarType m_carType;
         private Requirement m_price;
@@ -65,7 +73,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C02_Garage
             OnPurchaseCarEvent.Invoke(l_bought);
             if (l_bought)
             {
-                ConfirmationNavigation.Navigate();
+                OnPurchaseSuccessEvent.Invoke();
             }
         }
     }
