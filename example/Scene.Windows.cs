@@ -15,7 +15,12 @@ namespace Example
         /// </summary>
         static partial void BuildWindows()
         {
-            AddWindow<DialogPopupWindowViewController>(WindowId.DialogPopup);
+            DialogPopupWindowViewController l_dialog = AddWindow<DialogPopupWindowViewController>(WindowId.DialogPopup);
+            l_dialog.Option1OrangeButtonLabel.transform.SetParent(l_dialog.Option1GO.transform, false);
+            l_dialog.Option2NormalButtonLabel.transform.SetParent(l_dialog.Option2GO.transform, false);
+            l_dialog.Option2OrangeButtonLabel.transform.SetParent(l_dialog.Option2GO.transform, false);
+            l_dialog.Option3LeftButtonLabel.transform.SetParent(l_dialog.Option3GO.transform, false);
+            l_dialog.Option3RightButtonLabel.transform.SetParent(l_dialog.Option3GO.transform, false);
             CloseAppConfiguration = Asset<CloseAppPopupWindowViewConfiguration>("CloseAppPopup");
             AddNavigationButton(UIRoot, "QuitButton", WindowId.DialogPopup, CloseAppConfiguration);
 
