@@ -4,6 +4,8 @@ using GameLibrary.Core.App;
 using GameLibrary.Gameplay.Rewards;
 using GameLibrary.Gameplay.Rewards.Addons;
 using GameLibrary.Gameplay.Rewards.Addons.Config;
+using GameLibrary.Gameplay.Tweaks;
+using GameLibrary.Gameplay.Tweaks.Addons;
 using GameLibrary.OnLine.Analytics.Addons.Interfaces;
 
 namespace GameLibrary.OnLine.Analytics.Addons.Data
@@ -29,6 +31,14 @@ namespace GameLibrary.OnLine.Analytics.Addons.Data
             {
                 l_addon.SendEvent(EventName, l_params);
             }
+        }
+
+        /// <summary>
+        /// The tweaks addon's data.
+        /// </summary>
+        protected TweaksData GetTweaksData()
+        {
+            return ((TweaksBackendAddon)GameApp.Instance.GetAddon<IBackendAddon>(TweaksBackendAddon.ADDON_TOKEN)).Data;
         }
 
         /// <summary>

@@ -3,16 +3,11 @@ using DRATAVIO.ECDS2017.Gameplay.Common.Enums;
 using DRATAVIO.ECDS2017.Gameplay.Rewards.Implementation;
 using DRATAVIO.ECDS2017.Gameplay.Tweaks;
 using DRATAVIO.ECDS2017.Gameplay.Tweaks.Data.CarUpgrade;
-using DRATAVIO.ECDS2017.Gameplay.Tweaks.Data.Free2Play;
-using DRATAVIO.ECDS2017.Gameplay.Tweaks.Data.Level;
-using DRATAVIO.ECDS2017.Gameplay.Upgrade.Data.Implementation;
 using DRATAVIO.ECDS2017.UI.Utils;
 using GameLibrary.Core.Addons.Interfaces;
 using GameLibrary.Core.App;
-using GameLibrary.Core.Properties;
 using GameLibrary.Core.UI.Localization;
 using GameLibrary.Core.UI.Windows.Database;
-using GameLibrary.Core.UI.Windows.Elements.GenericScrollList.Inteface;
 using GameLibrary.Core.UI.Windows.ViewController;
 using GameLibrary.Core.Utils;
 using GameLibrary.Gameplay.Rewards.Addons.Data;
@@ -21,7 +16,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using RewardItem = GameLibrary.Gameplay.Rewards.Addons.Data.RewardItem;
-using GameLibrary.Core.UI.Windows.Database.Utils.Interface;
 
 namespace DRATAVIO.ECDS2017.UI.Windows.Components.B01_Rewards
 {
