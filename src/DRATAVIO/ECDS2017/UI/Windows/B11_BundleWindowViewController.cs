@@ -1,5 +1,4 @@
 using GameLibrary.Core.App;
-using GameLibrary.Core.App.Addons;
 using GameLibrary.Core.Addons.Interfaces;
 using GameLibrary.Core.Utils;
 using GameLibrary.Gameplay.Tweaks.Addons;

@@ -6,7 +6,6 @@ using DRATAVIO.ECDS2017.Gameplay.Tweaks;
 using DRATAVIO.ECDS2017.Gameplay.Tweaks.Data.Store;
 using GameLibrary.Core.Addons.Interfaces;
 using GameLibrary.Core.App;
-using GameLibrary.Core.App.Addons;
 using GameLibrary.Core.UI.Input.Model.Navigation;
 using GameLibrary.Gameplay.Tweaks.Addons;
 using GameLibrary.Revenue.IAP.Addons.Data;

@@ -34,11 +34,12 @@ namespace GameLibrary.OnLine.Analytics.Addons.Data
         }
 
         /// <summary>
-        /// The tweaks addon's data.
+        /// The tweaks addon's data, or null without a tweaks addon.
         /// </summary>
         protected TweaksData GetTweaksData()
         {
-            return ((TweaksBackendAddon)GameApp.Instance.GetAddon<IBackendAddon>(TweaksBackendAddon.ADDON_TOKEN)).Data;
+            TweaksBackendAddon l_addon = GameApp.Instance.GetAddon<IBackendAddon>(TweaksBackendAddon.ADDON_TOKEN) as TweaksBackendAddon;
+            return l_addon != null ? l_addon.Data : null;
         }
 
         /// <summary>
