@@ -41,9 +41,13 @@ namespace DRATAVIO.ECDS2017.Gameplay.Tweaks
             return CarClasses[_carType];
         }
 
+        /// <summary>
+        /// The car of a blueprint item; the first car for any other item (reward previews ask for
+        /// every item kind).
+        /// </summary>
         public CarType GetCarIdFromBlueprint(ItemType _blueprint)
         {
-            return Blueprints[_blueprint];
+            return Blueprints.GetValueOrDefault(_blueprint);
         }
 
         /// <summary>

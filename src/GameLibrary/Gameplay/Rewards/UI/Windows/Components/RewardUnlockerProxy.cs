@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using GameLibrary.Core.Addons.Interfaces;
 using GameLibrary.Core.App;
 using GameLibrary.Core.UI.Windows.Utils;
@@ -6,6 +7,8 @@ using GameLibrary.Gameplay.Rewards.Addons;
 using GameLibrary.Gameplay.Rewards.Addons.Data;
 using GameLibrary.Gameplay.Rewards.SaveGame.Data;
 using GameLibrary.OnLine.Time.Utils;
+using GameLibrary.Revenue.Ads.Addons;
+using GameLibrary.Revenue.Ads.Addons.Config;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -14,7 +17,8 @@ namespace GameLibrary.Gameplay.Rewards.UI.Windows.Components
 {
     /// <summary>
     /// An unlocking crate: its countdown, refreshed as the seconds go by, the claim once it is
-    /// ready, and the skips that make it ready at once.
+    /// ready (doubled after a video), and the skips, with hard currency or a video, that make it
+    /// ready at once.
     /// </summary>
     public class RewardUnlockerProxy : ProxyListItem<RewardUnlocker>
     {
@@ -22,6 +26,8 @@ namespace GameLibrary.Gameplay.Rewards.UI.Windows.Components
         public Button VideoSkipButton;
 
         private int m_shownSeconds = -1;
+        private RevenueAdsAddonConfig m_adsConfig;
+        private Action m_onVideoWatched;
 
         protected override void SetDataImpl()
         {
@@ -34,6 +40,7 @@ namespace GameLibrary.Gameplay.Rewards.UI.Windows.Components
             {
                 m_shownSeconds = GetPendingSeconds();
                 CountDownTimerLabel.text = TimeUtils.GetDisplayTime(TimeSpan.FromSeconds(m_shownSeconds));
+                VideoSkipButton.gameObject.SetActive(!Item.CanBeClaim);
             }
         }
 
@@ -80,6 +87,53 @@ namespace GameLibrary.Gameplay.Rewards.UI.Windows.Components
             Item.SkipTime();
             GameApp.Instance.RequestSaveGame(null);
             UpdateUIState();
+        }
+
+        public void VideoSkipClick()
+        {
+            ShowVideo(SkipTime);
+        }
+
+        /// <summary>
+        /// Once the video is watched, claims the crate with double quantities.
+        /// </summary>
+        public void VideoX2Click()
+        {
+            ShowVideo(() =>
+            {
+                Item.ShouldGiveDoubleQuantity = true;
+                GameApp.Instance.RequestSaveGame(null);
+                FreeClaimClick();
+            });
+        }
+
+        /// <summary>
+        /// Shows an incentivized video of the first ads addon; _onWatched runs when the ad says the
+        /// reward is earned.
+        /// </summary>
+        private void ShowVideo(Action _onWatched)
+        {
+            RevenueAdsAddon l_ads = GameApp.Instance.GetAddons<RevenueAdsAddon>().FirstOrDefault();
+            if (Item == null || l_ads == null)
+            {
+                return;
+            }
+            m_adsConfig = (RevenueAdsAddonConfig)l_ads.AddonConfig;
+            m_onVideoWatched = _onWatched;
+            m_adsConfig.OnIncentivizedAdShouldGiveRewardEvent.AddListener(OnIncentivizedAdShouldGiveRewardEventHandler);
+            if (!l_ads.ShowIncentivizedAd())
+            {
+                m_adsConfig.OnIncentivizedAdShouldGiveRewardEvent.RemoveListener(OnIncentivizedAdShouldGiveRewardEventHandler);
+            }
+        }
+
+        private void OnIncentivizedAdShouldGiveRewardEventHandler(bool _giveReward, string _adTag)
+        {
+            m_adsConfig.OnIncentivizedAdShouldGiveRewardEvent.RemoveListener(OnIncentivizedAdShouldGiveRewardEventHandler);
+            if (_giveReward)
+            {
+                m_onVideoWatched();
+            }
         }
     }
 }
