@@ -83,7 +83,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SkippingWithHardCurrencyOrAVideoMakesTheCrateReady()
+        public void SkipsMakeCratesReadyAndTheBoxOpenerRevealsItemsOneByOneThenContinueClaimsThem()
         {
             GameRun l_run = StartWithCrates(112, 11);
             string l_out = l_run.Tap("click " + FREE_ROAM + "ItemList/RewardItem0/HaveParent/UnlockButton", "click " + FREE_ROAM + "ItemList/RewardItem0/HaveParent/UnlockButton",
@@ -92,26 +92,18 @@ namespace Game.Tests
             Assert.Contains("[analytics] item_time_skipped box_id=crate_2 timer=600 skip_type=ad", l_out);
             Assert.Contains("[ads] incentivized show", l_out);
             Assert.Equal(90u, Wallet().GetQuantityOfCurrency("Hard"));
-            Assert.Contains("RewardUnlocker0/HaveParent/ReadyLabel: Ready", l_out);
             Assert.Contains("RewardUnlocker1/HaveParent/ReadyLabel: Ready", l_out);
-        }
-
-        [Fact]
-        public void BoxOpenerRevealsItemsOneByOneAndContinueClaimsThem()
-        {
-            GameRun l_run = StartWithCrates(112);
-            l_run.Tap("click " + FREE_ROAM + "ItemList/RewardItem0/HaveParent/UnlockButton", "click " + FREE_ROAM + "UnlockerList/RewardUnlocker0/HaveParent/CountDownTimerLabel/PayHardCurrencyButton",
-                "click " + FREE_ROAM + "UnlockerList/RewardUnlocker0/HaveParent/ShowIsReady/ClaimButton");
+            l_run.Tap("click " + FREE_ROAM + "UnlockerList/RewardUnlocker0/HaveParent/ShowIsReady/ClaimButton");
             uint l_coins = ((RewardItemCurrency)((RewardItemMisteryBox)Rewards().Pending2ClaimRewards[0].Reward).Rewards[0]).Quantity;
             Assert.Contains(OPENER + "TapToRevealGO/RevealItemParent/RevealItem(Clone)/CurrencyGO/CurrencyQuantityLabel: " + l_coins, l_run.Tap("click " + OPENER + "TapToOpenGO/OpenButton", "screen"));
             Assert.Contains("RevealItem(Clone)/BlueprintGO/CarNameLabel: Light Roadster", l_run.Tap("click " + OPENER + "TapToRevealGO/RevealButton", "click " + OPENER + "TapToRevealGO/RevealButton", "screen"));
             Assert.Contains(OPENER + "ResumeGO/ContinueButton/ContinueLabel: Continue", l_run.Tap("click " + OPENER + "TapToRevealGO/RevealButton", "screen"));
-            string l_out = l_run.Tap("click " + OPENER + "ResumeGO/ContinueButton", "screen");
+            l_out = l_run.Tap("click " + OPENER + "ResumeGO/ContinueButton", "screen");
             Assert.Contains("[analytics] item_claimed box_id=crate_1 open_type=normal reward_id_type_1=sc reward_id_1=0 reward_quantity_1=" + l_coins + " reward_id_type_2=up reward_id_2=1 reward_quantity_2=5 reward_id_type_3=bp reward_id_3=1 reward_quantity_3=5", l_out);
             Assert.DoesNotContain(OPENER, l_out);
             Assert.Equal(l_coins, Wallet().GetQuantityOfCurrency("Soft"));
             Assert.Equal(5u, Wallet().GetQuantityOfCurrency(ECDS2017Wallet.GetBlueprintCurrencyName(CarType.LIGHT_ROADSTER)));
-            Assert.Equal(0, Rewards().PendingRewardCount);
+            Assert.Equal(1, Rewards().PendingRewardCount);
         }
 
         [Fact]
