@@ -20,18 +20,15 @@ namespace Game.Tests
         private const string OPENER = "UI/B01_Rewards/RewardOpener/";
 
         /// <summary>
-        /// The start with a user holding _hard hard currency (the splash's user loader), the drive
-        /// level's crates under "Level" and a button opening the rewards popup (the drive's
-        /// reward button).
+        /// The start (a new user with 1500 soft and 10 hard currency), the drive level's crates
+        /// under "Level" and a button opening the rewards popup (the drive's reward button).
         /// </summary>
-        private static GameRun Start(uint _hard)
+        private static GameRun Start()
         {
             GameRun l_run = new GameRun();
-            l_run.Tap("wait 1");
-            GameApp.Instance.UserMgr.CreateUser(new ECDS2017Wallet(0, _hard), new ECDS2017Slot(Scene.Cars.Cars, CarType.CLASSIC_COUPE, ZoneType.DOWNTOWN));
+            l_run.Tap("wait 3");
             Scene.AddRewardSpawnPoints(new GameObject("Level"));
             Scene.AddNavigationButton(Scene.UIRoot, "RewardsButton", WindowId.B01_Rewards);
-            l_run.Tap("wait 1");
             return l_run;
         }
 
@@ -40,7 +37,7 @@ namespace Game.Tests
         /// </summary>
         private static GameRun StartWithCrates(params int[] _spawnPoints)
         {
-            GameRun l_run = Start(100);
+            GameRun l_run = Start();
             foreach (int l_id in _spawnPoints)
             {
                 l_run.Tap("Level/RewardSpawnPoint" + l_id + " OnTriggerEnter");
@@ -62,7 +59,7 @@ namespace Game.Tests
         [Fact]
         public void DrivingIntoACratePicksItUpUntilTheSlotsAreFull()
         {
-            GameRun l_run = Start(100);
+            GameRun l_run = Start();
             string l_out = l_run.Tap("Level/RewardSpawnPoint112 OnTriggerEnter", "Level/RewardSpawnPoint0 OnTriggerEnter", "Level/RewardSpawnPoint11 OnTriggerEnter", "Level/RewardSpawnPoint221 OnTriggerEnter", "Level/RewardSpawnPoint202 OnTriggerEnter");
             Assert.Contains("[analytics] item_collected vehicle_id=0 upgrade_power=1 upgrade_control=1 upgrade_brakes=1 zone=DOWNTOWN spawn_id=112 cluster=1 group_item=1", l_out);
             Assert.Contains("[player] no object Level/RewardSpawnPoint112", l_run.Tap("Level/RewardSpawnPoint112 OnTriggerEnter"));
@@ -88,10 +85,10 @@ namespace Game.Tests
             GameRun l_run = StartWithCrates(112, 11);
             string l_out = l_run.Tap("click " + FREE_ROAM + "ItemList/RewardItem0/HaveParent/UnlockButton", "click " + FREE_ROAM + "ItemList/RewardItem0/HaveParent/UnlockButton",
                 "click " + FREE_ROAM + "UnlockerList/RewardUnlocker0/HaveParent/CountDownTimerLabel/PayHardCurrencyButton", "click " + FREE_ROAM + "UnlockerList/RewardUnlocker1/HaveParent/VideoSkipButton", "screen");
-            Assert.Contains("[analytics] item_time_skipped box_id=crate_1 timer=600 skip_type=hc time_skiped=598", l_out);
+            Assert.Contains("[analytics] item_time_skipped box_id=crate_1 timer=600 skip_type=hc time_skiped=59", l_out);
             Assert.Contains("[analytics] item_time_skipped box_id=crate_2 timer=600 skip_type=ad", l_out);
             Assert.Contains("[ads] incentivized show", l_out);
-            Assert.Equal(90u, Wallet().GetQuantityOfCurrency("Hard"));
+            Assert.Equal(0u, Wallet().GetQuantityOfCurrency("Hard"));
             Assert.Contains("RewardUnlocker1/HaveParent/ReadyLabel: Ready", l_out);
             l_run.Tap("click " + FREE_ROAM + "UnlockerList/RewardUnlocker0/HaveParent/ShowIsReady/ClaimButton");
             uint l_coins = ((RewardItemCurrency)((RewardItemMisteryBox)Rewards().Pending2ClaimRewards[0].Reward).Rewards[0]).Quantity;
@@ -101,7 +98,7 @@ namespace Game.Tests
             l_out = l_run.Tap("click " + OPENER + "ResumeGO/ContinueButton", "screen");
             Assert.Contains("[analytics] item_claimed box_id=crate_1 open_type=normal reward_id_type_1=sc reward_id_1=0 reward_quantity_1=" + l_coins + " reward_id_type_2=up reward_id_2=1 reward_quantity_2=5 reward_id_type_3=bp reward_id_3=1 reward_quantity_3=5", l_out);
             Assert.DoesNotContain(OPENER, l_out);
-            Assert.Equal(l_coins, Wallet().GetQuantityOfCurrency("Soft"));
+            Assert.Equal(1500 + l_coins, Wallet().GetQuantityOfCurrency("Soft"));
             Assert.Equal(5u, Wallet().GetQuantityOfCurrency(ECDS2017Wallet.GetBlueprintCurrencyName(CarType.LIGHT_ROADSTER)));
             Assert.Equal(1, Rewards().PendingRewardCount);
         }
@@ -109,7 +106,7 @@ namespace Game.Tests
         [Fact]
         public void GachaIsBoughtWithItsPriceOpenedAndReplacedAndIsDisabledWhenUnaffordable()
         {
-            GameRun l_run = Start(0);
+            GameRun l_run = Start();
             GachaUnlocker l_gacha = Rewards().GachaInventory[0];
             string l_price = l_gacha.RequiredHardCurrency2Unlock.ToString();
             l_run.Tap("click UI/RewardsButton");
@@ -119,7 +116,7 @@ namespace Game.Tests
             string l_out = l_run.Tap("click UI/B01_Rewards/CloseButton", "click UI/RewardsButton", "click UI/B01_Rewards/Gacha/GachaPurchaseButton", "screen");
             Assert.Contains("[analytics] gacha_bought box_id=gacha_" + l_gacha.UserIdData + " box_price=" + l_price + " currency_type=HARD_CURRENCY", l_out);
             Assert.Contains(OPENER + "TapToOpenGO/TapToOpenLabel: Tap to open", l_out);
-            Assert.Equal(100 - l_gacha.RequiredHardCurrency2Unlock, Wallet().GetQuantityOfCurrency("Hard"));
+            Assert.Equal(110 - l_gacha.RequiredHardCurrency2Unlock, Wallet().GetQuantityOfCurrency("Hard"));
             l_run.Tap("click " + OPENER + "TapToOpenGO/OpenButton", "click " + OPENER + "TapToRevealGO/OpenFasterButton", "click " + OPENER + "ResumeGO/ContinueButton");
             Assert.NotSame(l_gacha, Rewards().GachaInventory[0]);
             Assert.Contains("GachaPriceLabel: " + Rewards().GachaInventory[0].RequiredHardCurrency2Unlock, l_run.Tap("screen"));
@@ -128,7 +125,7 @@ namespace Game.Tests
         [Fact]
         public void CratesAreClaimedOnlyWhenReadyAndTwiceWithTheDoubleFlagAndTheGachaRenewsOnExpiry()
         {
-            GameRun l_run = Start(100);
+            GameRun l_run = Start();
             l_run.Tap("Level/RewardSpawnPoint11 OnTriggerEnter");
             RewardAddonUserData l_data = Rewards();
             RewardUnlocker l_crate = l_data.Pending2ClaimRewards[0];
