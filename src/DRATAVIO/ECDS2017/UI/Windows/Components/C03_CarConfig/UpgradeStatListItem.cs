@@ -5,10 +5,8 @@ using DRATAVIO.ECDS2017.SaveGame.Data;
 using GameLibrary.Core.Addons.Interfaces;
 using GameLibrary.Core.App;
 
-using GameLibrary.Core.Layouts;
 using GameLibrary.Core.SaveGame.Data;
 using GameLibrary.Core.UI.Localization;
-using GameLibrary.Core.UI.Windows.ScrollView;
 using GameLibrary.Core.UI.Windows.ViewController;
 using GameLibrary.Core.Utils;
 using GameLibrary.Gameplay.Tweaks.Addons;
@@ -18,6 +16,8 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Core = GameLibrary.Core;
+using Enums = DRATAVIO.ECDS2017.Gameplay.Common.Enums;
 
 namespace DRATAVIO.ECDS2017.UI.Windows.Components.C03_CarConfig
 {
