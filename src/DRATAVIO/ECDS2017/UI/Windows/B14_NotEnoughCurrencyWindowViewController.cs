@@ -70,13 +70,16 @@ namespace DRATAVIO.ECDS2017.UI.Windows
 			switch (l_cfg.CurrencyType)
 			{
 			case PriceType.SOFT_CURRENCY:
+				// Each path sets the store button configuration, so the shop opens on the tab of
+				// the missing currency even after a hard-currency showing replaced it.
+				this.GoStoreButton.WindowConfiguration = ScriptableObject.CreateInstance<CurrencyPopupWindowConfiguration>();
+
 				RecommendedSoftCurrencyPack	l_packsSC	= l_tweaks.GetRecommendedSoftCurrencyPack(l_cfg.RequiredAmount);
 				this.CreateSoftItem(l_packsSC.Pack1);
 				this.CreateSoftItem(l_packsSC.Pack2);
 				break;
 			case PriceType.HARD_CURRENCY:
-				// Only the hard-currency path replaces the store button configuration. For soft
-				// currency the button keeps whatever configuration it already had.
+				// The hard-currency path opens the shop on the gold tab.
 				CurrencyPopupWindowConfiguration l_configuration = ScriptableObject.CreateInstance<CurrencyPopupWindowConfiguration>();
 				l_configuration.ShowHard = true;
 				this.GoStoreButton.WindowConfiguration = l_configuration;

@@ -93,7 +93,7 @@ namespace GameLibrary.Revenue.IAP.Addons
                 if (l_user != null)
                 {
                     RevenueInAppAddonUserData l_data = (RevenueInAppAddonUserData)l_user.GetAddonData(ADDON_TOKEN);
-                    foreach (TimeLimitedInAppPurchaseItem l_offer in Config.InAppPurchaseCatalog.Products.OfType<TimeLimitedInAppPurchaseItem>().ToList())
+                    foreach (TimeLimitedInAppPurchaseItem l_offer in Config.InAppPurchaseCatalog.Products.OfType<TimeLimitedInAppPurchaseItem>())
                     {
                         if (!m_expiredOffers.Contains(l_offer) && l_data.GetLimitedTimeOffer(l_offer) <= l_time.Now)
                         {
