@@ -45,8 +45,8 @@ namespace Example
             BuildWindows();
             BuildGarage();
             BuildCarConfig();
-            BuildDrive();
             BuildRewards();
+            BuildDrive();
             BuildRevenue();
             BuildAnalytics();
             l_appObject.SetActive(true);
@@ -117,7 +117,7 @@ namespace Example
                 {
                     l_field.SetValue(_component, AddChild(_component.gameObject, l_field.Name).transform);
                 }
-                else if (new[] { typeof(TMP_Text), typeof(Text), typeof(Image), typeof(RawImage), typeof(Button), typeof(Slider) }.Contains(l_type))
+                else if (new[] { typeof(TMP_Text), typeof(TextMeshProUGUI), typeof(Text), typeof(Image), typeof(RawImage), typeof(Button), typeof(Slider) }.Contains(l_type))
                 {
                     l_field.SetValue(_component, AddChild(_component.gameObject, l_field.Name).AddComponent(l_type));
                 }

@@ -218,6 +218,11 @@ namespace UnityEngine
             Messages.SendMessage(this, _methodName, _value, true);
         }
 
+        public void SendMessage(string _methodName, object _value, SendMessageOptions _options)
+        {
+            Messages.SendMessage(this, _methodName, _value, true, _options == SendMessageOptions.RequireReceiver);
+        }
+
         /// <summary>Finds an active object by name, or by a path of names from a root object down.</summary>
         public static GameObject Find(string _path)
         {

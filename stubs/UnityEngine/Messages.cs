@@ -88,7 +88,7 @@ namespace UnityEngine
         }
 
         /// <summary>Calls the named method on every script of the object that has one, converting the value to its parameter.</summary>
-        internal static void SendMessage(GameObject _gameObject, string _name, object _value, bool _hasValue)
+        internal static void SendMessage(GameObject _gameObject, string _name, object _value, bool _hasValue, bool _requireReceiver = true)
         {
             bool l_received = false;
             foreach (Component l_component in _gameObject.m_components.ToArray())
@@ -114,7 +114,7 @@ namespace UnityEngine
                     Player.LogException(l_exception);
                 }
             }
-            if (!l_received)
+            if (!l_received && _requireReceiver)
             {
                 Debug.LogError("SendMessage " + _name + " has no receiver!");
             }

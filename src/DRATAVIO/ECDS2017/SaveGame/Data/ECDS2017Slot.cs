@@ -2,9 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Serialization;
+using DRATAVIO.ECDS2017.Analytics.Data;
 using DRATAVIO.ECDS2017.Gameplay.Common;
 using DRATAVIO.ECDS2017.Gameplay.Common.Enums;
+using DRATAVIO.ECDS2017.Gameplay.Tweaks;
+using GameLibrary.Core.Addons.Interfaces;
+using GameLibrary.Core.App;
 using GameLibrary.Core.SaveGame.Data;
+using GameLibrary.Gameplay.Tweaks.Addons;
 
 namespace DRATAVIO.ECDS2017.SaveGame.Data
 {
@@ -101,6 +106,23 @@ namespace DRATAVIO.ECDS2017.SaveGame.Data
         public void SelectZoneByType(ZoneType _zone)
         {
             SelectedZoneType = _zone;
+        }
+
+        /// <summary>
+        /// Makes owned each locked zone whose unlock requirements all hold and sends zone_unlocked
+        /// for it. The current slot calls it whenever a car becomes owned, before saving.
+        /// </summary>
+        public void UnlockFulfilledZones()
+        {
+            ECDS2017TweaksData l_tweaks = (ECDS2017TweaksData)((TweaksBackendAddon)GameApp.Instance.GetAddon<IBackendAddon>(TweaksBackendAddon.ADDON_TOKEN)).Data;
+            foreach (ZoneData l_zone in Zones.Where(_z => !_z.Owned.StoredValue))
+            {
+                if (l_tweaks.GetZoneUnlockRequirement(l_zone.ZoneType).Requirements.All(_r => _r.IsFullilled()))
+                {
+                    l_zone.Owned.StoredValue = true;
+                    new ZoneUnlockedAnalyticsAction(l_zone.ZoneType).Send();
+                }
+            }
         }
     }
 }

@@ -5,7 +5,6 @@ using DRATAVIO.ECDS2017.SaveGame.Data;
 using UnityEngine;
 using DRATAVIO.ECDS2017.UI.Windows.Components.A03_ModeSelectionZones;
 using UnityEngine.UI;
-using DRATAVIO.ECDS2017.SaveGame.CustomProperties.Implementation;
 using DRATAVIO.ECDS2017.UI.Components;
 using DRATAVIO.ECDS2017.Analytics;
 using DRATAVIO.ECDS2017.GarageCameraSystem;

@@ -1,4 +1,3 @@
-using DRATAVIO.ECDS2017.Gameplay.Gameflow;
 using DRATAVIO.ECDS2017.UI.Utils;
 using GameLibrary.Core.Addons.Interfaces;
 using GameLibrary.Core.App;
@@ -7,8 +6,6 @@ using GameLibrary.Core.UI.Addons;
 using GameLibrary.Core.UI.Localization;
 using GameLibrary.Core.UI.Windows.Controller;
 using GameLibrary.Core.UI.Windows.Database;
-using GameLibrary.Core.UI.Windows.Elements.ScreenReposition;
-using GameLibrary.Core.UI.Windows.Helpers;
 using GameLibrary.Core.UI.Windows.ViewController;
 using GameLibrary.Core.Utils;
 using GameLibrary.OnLine.Time.Addons;

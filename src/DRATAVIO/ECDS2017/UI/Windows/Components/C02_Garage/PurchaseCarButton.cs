@@ -15,7 +15,8 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C02_Garage
     /// <summary>
     /// A button that buys the shown car one way: soft currency, hard currency or blueprints. It is
     /// shown with its price only when the car can be bought that way. Tapped, it pays, marks the
-    /// car owned, saves and reports the result; a success also raises OnPurchaseSuccessEvent.
+    /// car owned, unlocks the zones that car completes, saves and reports the result; a success
+    /// also raises OnPurchaseSuccessEvent.
     /// </summary>
     public class PurchaseCarButton : MonoBehaviour
     {
@@ -63,11 +64,13 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C02_Garage
         {
             UserData l_user = GameApp.Instance.UserMgr.GetCurrentUser;
             ECDS2017Wallet l_wallet = (ECDS2017Wallet)l_user.Wallet;
-            CarData l_car = l_user.GetCurrentSlot<ECDS2017Slot>().GetCarData(m_carType);
+            ECDS2017Slot l_slot = l_user.GetCurrentSlot<ECDS2017Slot>();
+            CarData l_car = l_slot.GetCarData(m_carType);
             bool l_bought = m_price.IsFullFilled(l_wallet, l_car, true) && l_wallet.SpendOfCurrency(m_price.GetCurrencyName(m_carType), (uint)m_price.Quantity);
             if (l_bought)
             {
                 l_car.Owned.StoredValue = true;
+                l_slot.UnlockFulfilledZones();
                 GameApp.Instance.RequestSaveGame(null);
             }
             OnPurchaseCarEvent.Invoke(l_bought);
