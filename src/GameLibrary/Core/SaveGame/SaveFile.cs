@@ -52,7 +52,7 @@ namespace GameLibrary.Core.SaveGame
             foreach (JsonPropertyInfo l_property in _info.Properties.ToList())
             {
                 FieldInfo l_field = l_property.AttributeProvider as FieldInfo;
-                if ((l_field != null && l_field.IsNotSerialized) || IsEngineObject(l_property.PropertyType))
+                if ((l_field != null && l_field.IsDefined(typeof(NonSerializedAttribute))) || IsEngineObject(l_property.PropertyType))
                 {
                     _info.Properties.Remove(l_property);
                 }
