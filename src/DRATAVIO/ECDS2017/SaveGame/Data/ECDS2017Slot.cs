@@ -90,7 +90,7 @@ namespace DRATAVIO.ECDS2017.SaveGame.Data
 
         public CarData GetCarData(CarType _carType)
         {
-            return Cars.First(_c => _c.CarType == _carType);
+            return Cars.FirstOrDefault(_c => _c.CarType == _carType);
         }
 
         public ZoneData GetZoneData(ZoneType _zone)
