@@ -21,6 +21,8 @@ using DRATAVIO.ECDS2017.Gameplay.Rewards;
 using DRATAVIO.ECDS2017.SaveGame.Data;
 using DRATAVIO.ECDS2017.UI.Components;
 using GameLibrary.Core.UI;
+using GameLibrary.Revenue.Ads;
+using GameLibrary.Revenue.Ads.Addons;
 using GameLibrary.Core.UI.Windows.Controller;
 using GameLibrary.Core.UI.Windows.Database;
 using Random = UnityEngine.Random;
