@@ -128,21 +128,5 @@ namespace Example
             l_button.onClick.AddListener(_handler);
             return l_button;
         }
-
-        /// <summary>
-        /// Moves the objects (or the objects of the components) under the parent's object.
-        /// </summary>
-        private static void Under(Object _parent, params Object[] _children)
-        {
-            foreach (Object l_child in _children)
-            {
-                TransformOf(l_child).SetParent(TransformOf(_parent), false);
-            }
-        }
-
-        private static Transform TransformOf(Object _object)
-        {
-            return _object is GameObject ? ((GameObject)_object).transform : ((Component)_object).transform;
-        }
     }
 }

@@ -97,14 +97,6 @@ namespace Example
 
             Player.RegisterLevel(DRIVE_LEVEL, BuildDriveLevel);
 
-            void Under(GameObject _parent, params Component[] _children)
-            {
-                foreach (Component l_child in _children)
-                {
-                    l_child.transform.SetParent(_parent.transform, false);
-                }
-            }
-
             Image Check(GameObject _check)
             {
                 Image l_mark = _check.AddComponent<Image>();

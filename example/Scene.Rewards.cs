@@ -227,9 +227,7 @@ namespace Example
         {
             foreach (string l_field in _fields)
             {
-                object l_value = _owner.GetType().GetField(l_field).GetValue(_owner);
-                Transform l_transform = l_value is GameObject ? ((GameObject)l_value).transform : ((Component)l_value).transform;
-                l_transform.SetParent(_parent.transform, false);
+                Under(_parent, (Object)_owner.GetType().GetField(l_field).GetValue(_owner));
             }
         }
     }

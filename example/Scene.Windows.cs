@@ -16,11 +16,9 @@ namespace Example
         static partial void BuildWindows()
         {
             DialogPopupWindowViewController l_dialog = AddWindow<DialogPopupWindowViewController>(WindowId.DialogPopup);
-            l_dialog.Option1OrangeButtonLabel.transform.SetParent(l_dialog.Option1GO.transform, false);
-            l_dialog.Option2NormalButtonLabel.transform.SetParent(l_dialog.Option2GO.transform, false);
-            l_dialog.Option2OrangeButtonLabel.transform.SetParent(l_dialog.Option2GO.transform, false);
-            l_dialog.Option3LeftButtonLabel.transform.SetParent(l_dialog.Option3GO.transform, false);
-            l_dialog.Option3RightButtonLabel.transform.SetParent(l_dialog.Option3GO.transform, false);
+            Under(l_dialog.Option1GO, l_dialog.Option1OrangeButtonLabel);
+            Under(l_dialog.Option2GO, l_dialog.Option2NormalButtonLabel, l_dialog.Option2OrangeButtonLabel);
+            Under(l_dialog.Option3GO, l_dialog.Option3LeftButtonLabel, l_dialog.Option3RightButtonLabel);
             CloseAppConfiguration = Asset<CloseAppPopupWindowViewConfiguration>("CloseAppPopup");
             AddNavigationButton(UIRoot, "QuitButton", WindowId.DialogPopup, CloseAppConfiguration);
 

@@ -135,5 +135,21 @@ namespace Example
         {
             return new Sprite { name = _name };
         }
+
+        /// <summary>
+        /// Moves the objects (or the objects of the components) under the parent's object.
+        /// </summary>
+        public static void Under(UnityEngine.Object _parent, params UnityEngine.Object[] _children)
+        {
+            foreach (UnityEngine.Object l_child in _children)
+            {
+                TransformOf(l_child).SetParent(TransformOf(_parent), false);
+            }
+        }
+
+        public static Transform TransformOf(UnityEngine.Object _object)
+        {
+            return _object is GameObject ? ((GameObject)_object).transform : ((Component)_object).transform;
+        }
     }
 }
