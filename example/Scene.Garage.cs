@@ -65,6 +65,7 @@ namespace Example
             l_next.Target = WindowId.C03_CarConfig;
             l_garage.NextButton.onClick.AddListener(l_next.Navigate);
             AddNavigationButton(l_garage.gameObject, "SettingsButton", WindowId.B07_Configuration);
+            Under(AddNavigationButton(l_garage.gameObject, "RewardButton", WindowId.B01_Rewards), l_garage.RewardButtonLabel);
             CarPurchaseConfirmation = Asset<C04_CarPurchaseConfirmationWindowConfiguration>("CarPurchaseConfirmation");
             CarPurchaseConfirmation.FreeCamera = false;
             l_garage.PurchaseButtons = new[] { (CarUpgradeParameterType.SOFT_CURRENCY, PriceType.SOFT_CURRENCY), (CarUpgradeParameterType.HARD_CURRENCY, PriceType.HARD_CURRENCY), (CarUpgradeParameterType.BLUEPRINT, PriceType.BLUEPRINT) }.Select(_way =>

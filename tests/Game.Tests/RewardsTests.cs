@@ -1,10 +1,8 @@
 using DRATAVIO.ECDS2017.Gameplay.Common.Enums;
 using DRATAVIO.ECDS2017.SaveGame.Data;
-using Example;
 using GameLibrary.Core.Addons.Interfaces;
 using GameLibrary.Core.App;
 using GameLibrary.Core.SaveGame.Data;
-using GameLibrary.Core.UI.Windows.Database;
 using GameLibrary.Gameplay.Rewards.Addons;
 using GameLibrary.Gameplay.Rewards.Addons.Data;
 using GameLibrary.Gameplay.Rewards.Addons.Data.Implementation;
@@ -18,17 +16,15 @@ namespace Game.Tests
     {
         private const string FREE_ROAM = "UI/B01_Rewards/FreeRoam/";
         private const string OPENER = "UI/B01_Rewards/RewardOpener/";
+        private const string DRIVE_INTO = "Drive/Downtown/CLASSIC_COUPE(Clone) DriveInto Drive/RewardSpawnPoint";
 
         /// <summary>
-        /// The start (a new user with 1500 soft and 10 hard currency), the drive level's crates
-        /// under "Level" and a button opening the rewards popup (the drive's reward button).
+        /// The start (a new user with 1500 soft and 10 hard currency) driving in the drive level.
         /// </summary>
         private static GameRun Start()
         {
             GameRun l_run = new GameRun();
-            l_run.Tap("wait 3");
-            Scene.AddRewardSpawnPoints(new GameObject("Level"));
-            Scene.AddNavigationButton(Scene.UIRoot, "RewardsButton", WindowId.B01_Rewards);
+            l_run.Tap("wait 2", "click UI/C01_WelcomeScreen/TapToContinueButton", "click UI/C02_Garage/NextButton", "click UI/C03_CarConfig/NextButton", "click UI/A03_ModeSelectionZones/NextButton", "wait 3");
             return l_run;
         }
 
@@ -40,9 +36,9 @@ namespace Game.Tests
             GameRun l_run = Start();
             foreach (int l_id in _spawnPoints)
             {
-                l_run.Tap("Level/RewardSpawnPoint" + l_id + " OnTriggerEnter");
+                l_run.Tap(DRIVE_INTO + l_id);
             }
-            l_run.Tap("click UI/RewardsButton", "click UI/B01_Rewards/ShowFreeRoamButton");
+            l_run.Tap("click UI/C06_ActionPhase/RewardNotificationGO", "click UI/B01_Rewards/ShowFreeRoamButton");
             return l_run;
         }
 
@@ -60,11 +56,11 @@ namespace Game.Tests
         public void DrivingIntoACratePicksItUpUntilTheSlotsAreFull()
         {
             GameRun l_run = Start();
-            string l_out = l_run.Tap("Level/RewardSpawnPoint112 OnTriggerEnter", "Level/RewardSpawnPoint0 OnTriggerEnter", "Level/RewardSpawnPoint11 OnTriggerEnter", "Level/RewardSpawnPoint221 OnTriggerEnter", "Level/RewardSpawnPoint202 OnTriggerEnter");
+            string l_out = l_run.Tap(DRIVE_INTO + "112", DRIVE_INTO + "0", DRIVE_INTO + "11", DRIVE_INTO + "221", DRIVE_INTO + "202");
             Assert.Contains("[analytics] item_collected vehicle_id=0 upgrade_power=1 upgrade_control=1 upgrade_brakes=1 zone=DOWNTOWN spawn_id=112 cluster=1 group_item=1", l_out);
-            Assert.Contains("[player] no object Level/RewardSpawnPoint112", l_run.Tap("Level/RewardSpawnPoint112 OnTriggerEnter"));
+            Assert.Contains("[car] no object Drive/RewardSpawnPoint112", l_run.Tap(DRIVE_INTO + "112"));
             Assert.Equal(4, Rewards().PendingRewardCount);
-            Assert.NotNull(GameObject.Find("Level/RewardSpawnPoint202"));
+            Assert.NotNull(GameObject.Find("Drive/RewardSpawnPoint202"));
         }
 
         [Fact]
@@ -106,14 +102,15 @@ namespace Game.Tests
         [Fact]
         public void GachaIsBoughtWithItsPriceOpenedAndReplacedAndIsDisabledWhenUnaffordable()
         {
-            GameRun l_run = Start();
+            GameRun l_run = new GameRun();
+            l_run.Tap("wait 2", "click UI/C01_WelcomeScreen/TapToContinueButton");
             GachaUnlocker l_gacha = Rewards().GachaInventory[0];
             string l_price = l_gacha.RequiredHardCurrency2Unlock.ToString();
-            l_run.Tap("click UI/RewardsButton");
+            l_run.Tap("click UI/C02_Garage/RewardButton");
             Assert.Contains("UI/B01_Rewards/Gacha/GachaPurchaseButton/GachaPriceLabel: " + l_price, l_run.Tap("screen"));
             Assert.Contains("is not interactable", l_run.Tap("click UI/B01_Rewards/Gacha/GachaPurchaseButton"));
             Wallet().EarnOfCurrency("Hard", 100);
-            string l_out = l_run.Tap("click UI/B01_Rewards/CloseButton", "click UI/RewardsButton", "click UI/B01_Rewards/Gacha/GachaPurchaseButton", "screen");
+            string l_out = l_run.Tap("click UI/B01_Rewards/CloseButton", "click UI/C02_Garage/RewardButton", "click UI/B01_Rewards/Gacha/GachaPurchaseButton", "screen");
             Assert.Contains("[analytics] gacha_bought box_id=gacha_" + l_gacha.UserIdData + " box_price=" + l_price + " currency_type=HARD_CURRENCY", l_out);
             Assert.Contains(OPENER + "TapToOpenGO/TapToOpenLabel: Tap to open", l_out);
             Assert.Equal(110 - l_gacha.RequiredHardCurrency2Unlock, Wallet().GetQuantityOfCurrency("Hard"));
@@ -126,7 +123,7 @@ namespace Game.Tests
         public void CratesAreClaimedOnlyWhenReadyAndTwiceWithTheDoubleFlagAndTheGachaRenewsOnExpiry()
         {
             GameRun l_run = Start();
-            l_run.Tap("Level/RewardSpawnPoint11 OnTriggerEnter");
+            l_run.Tap(DRIVE_INTO + "11");
             RewardAddonUserData l_data = Rewards();
             RewardUnlocker l_crate = l_data.Pending2ClaimRewards[0];
             GachaUnlocker l_gacha = l_data.GachaInventory[0];
