@@ -1,15 +1,10 @@
 using System.Linq;
-using System.Reflection;
 using DRATAVIO.ECDS2017.Gameplay.Common.Enums;
 using DRATAVIO.ECDS2017.GarageCameraSystem;
 using DRATAVIO.ECDS2017.SaveGame.Data;
 using DRATAVIO.ECDS2017.UI.Garage;
 using Example;
-using GameLibrary.Core.Addons.Interfaces;
 using GameLibrary.Core.App;
-using GameLibrary.Core.UI.Addons;
-using GameLibrary.Core.UI.Windows.Controller;
-using GameLibrary.Core.UI.Windows.Database;
 using UnityEngine;
 using Xunit;
 
@@ -31,37 +26,19 @@ namespace Game.Tests
         private static uint Soft => Wallet.GetQuantityOfCurrency(ECDS2017Wallet.SOFT_CURRENCY);
 
         /// <summary>
-        /// Starts the game; where the start does not yet give a user and the garage level, makes
-        /// them with the classes the garage uses.
+        /// Starts the game, enters the garage, then opens the car configuration with its Next
+        /// button and taps.
         /// </summary>
         private static GameRun Start()
         {
             GameRun l_run = new GameRun();
-            l_run.Tap("wait 5");
-            if (GameApp.Instance.UserMgr.GetCurrentUser == null)
-            {
-                GameApp.Instance.UserMgr.CreateUser(new ECDS2017Wallet(1500, 10), new ECDS2017Slot(Scene.Cars.Cars, CarType.CLASSIC_COUPE, ZoneType.DOWNTOWN));
-            }
-            if (Object.FindObjectOfType<GarageCameraManager>() == null)
-            {
-                GameObject l_garage = new GameObject("Garage");
-                GarageCameraManager l_cameras = l_garage.AddComponent<GarageCameraManager>();
-                foreach (FieldInfo l_field in typeof(GarageCameraManager).GetFields())
-                {
-                    l_field.SetValue(l_cameras, Scene.AddChild(l_garage, l_field.Name).AddComponent<Camera>());
-                }
-                GarageStandCarSelector l_stand = l_garage.AddComponent<GarageStandCarSelector>();
-                l_stand.CarColors = Scene.CarColors;
-                l_stand.CarModels = Scene.Cars.Cars.Select(_car => (Renderer)Scene.AddChild(l_garage, _car.name).AddComponent<MeshRenderer>()).ToArray();
-                l_stand.CarModels[0].material = new Material();
-                l_run.Tap("wait 1");
-            }
+            l_run.Tap("wait 2", "click UI/C01_WelcomeScreen/TapToContinueButton");
             return l_run;
         }
 
         private static string Show(GameRun _run, params string[] _taps)
         {
-            ((UIBackendAddon)GameApp.Instance.GetAddon<IBackendAddon>(UIBackendAddon.ADDON_TOKEN)).WindowManager.NavigateTo(WindowId.C03_CarConfig, null, NavigationActionPriority.ExecuteIfReady);
+            _run.Tap("click UI/C02_Garage/NextButton");
             return _run.Tap(_taps);
         }
 
