@@ -147,7 +147,7 @@ namespace Example
             }
         }
 
-        public static Transform TransformOf(UnityEngine.Object _object)
+        private static Transform TransformOf(UnityEngine.Object _object)
         {
             return _object is GameObject ? ((GameObject)_object).transform : ((Component)_object).transform;
         }

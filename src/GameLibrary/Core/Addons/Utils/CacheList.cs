@@ -66,23 +66,5 @@ namespace GameLibrary.Core.Addons.Utils
                 OnPopulateListEvent.Invoke(new OnPopulateListEventData { Items = Items });
             });
         }
-
-        /// <summary>
-        /// Removes the item when the subclass reports success.
-        /// </summary>
-        public void Remove(T _item, Action<bool> _callback)
-        {
-            RemoveImpl(_item, _removed =>
-            {
-                if (_removed)
-                {
-                    m_items.Remove(_item);
-                }
-                if (_callback != null)
-                {
-                    _callback(_removed);
-                }
-            });
-        }
     }
 }

@@ -20,8 +20,6 @@ namespace GameLibrary.Core.UI.Localization
 
         private readonly Dictionary<string, string> m_texts = new Dictionary<string, string>();
 
-        public SystemLanguage Locale { get; private set; }
-
         /// <summary>
         /// Loads the language, then raises OnChangeTranlationEvent.
         /// </summary>
@@ -33,7 +31,6 @@ namespace GameLibrary.Core.UI.Localization
                 Debug.LogError("[translation] no texts for " + _language);
                 return;
             }
-            Locale = _language;
             m_texts.Clear();
             foreach (string l_line in l_file.text.Split('\n'))
             {
