@@ -109,6 +109,11 @@ namespace Game.Tests
             Assert.Contains(POWER + "ParentUnlock/HardCurrencyPurchaseButton/HardCurrencyPurchasePriceLabel: 5", Show(l_run, "screen"));
             string l_max = l_run.Tap("click " + POWER + "ParentUnlock/HardCurrencyPurchaseButton", "screen");
             Assert.Contains(POWER + "HeaderCurrentLevelLabel: 4/4\n" + POWER + "ParentMaxLevel/MaxLevelLabel: Max level\n" + C03 + "UpgradeRootGO/BRAKE/", l_max.Replace("\r", ""));
+            GameApp.Instance.UserMgr.GetCurrentUser.GetCurrentSlot<ECDS2017Slot>().GetCarData(CarType.LIGHT_ROADSTER).Owned.StoredValue = true;
+            l_run.Tap("click " + C03 + "BackButton", "UI/C02_Garage OnClickCarRightButtonClick");
+            string l_other = Show(l_run, "screen");
+            Assert.Contains(C03 + "CarNameLabel: Light Roadster", l_other);
+            Assert.Contains(POWER + "ParentUnlock/SoftCurrencyPurchaseButton/SoftCurrencyPurchasePriceLabel: ", l_other);
         }
 
         [Fact]

@@ -296,6 +296,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C03_CarConfig
             if (currentLevel < m_tweaksData.GetMaxCarStat(m_currentCarData.CarType, UpgradeType))
             {
                 ParentNoMaxLevel.SetActive(true);
+                ParentUnlock.SetActive(true);
                 ParentMaxLevel.SetActive(false);
 
 
