@@ -65,6 +65,7 @@ namespace Example
             l_next.Target = WindowId.C03_CarConfig;
             l_garage.NextButton.onClick.AddListener(l_next.Navigate);
             AddNavigationButton(l_garage.gameObject, "SettingsButton", WindowId.B07_Configuration);
+            AddNavigationButton(l_garage.gameObject, "NewsButton", WindowId.B10_NewsFeed);
             Under(AddNavigationButton(l_garage.gameObject, "RewardButton", WindowId.B01_Rewards), l_garage.RewardButtonLabel);
             CarPurchaseConfirmation = Asset<C04_CarPurchaseConfirmationWindowConfiguration>("CarPurchaseConfirmation");
             CarPurchaseConfirmation.FreeCamera = false;

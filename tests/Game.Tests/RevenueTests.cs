@@ -129,6 +129,14 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void NewsFeedShowsATopBannerUntilItCloses()
+        {
+            GameRun l_run = StartInGarage();
+            Assert.Contains("[ads] banner show top", l_run.Tap("click UI/C02_Garage/NewsButton"));
+            Assert.Contains("[ads] banner destroy", l_run.Tap("click UI/B10_NewsFeed/CloseButton"));
+        }
+
+        [Fact]
         public void PaidPurchaseCreditsAndMakesThePayerAdFree()
         {
             GameRun l_run = StartInGarage();
