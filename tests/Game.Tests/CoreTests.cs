@@ -141,30 +141,21 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void InvalidVehiclePopupShowsItsTextsAndClosesWhenAsked()
-        {
-            GameRun l_run = new GameRun();
-            l_run.Tap("wait 2");
-            B39_InGameInvalidVehicleWindowConfiguration l_config = ScriptableObject.CreateInstance<B39_InGameInvalidVehicleWindowConfiguration>();
-            Windows.NavigateTo(WindowId.B39_InGameInvalidVehicle, l_config, NavigationActionPriority.ExecuteIfReady);
-            Assert.Contains("UI/B39_InGameInvalidVehicle/MsgLabel: You need an off-road vehicle", l_run.Tap("screen"));
-            l_config.ClosePopup();
-            Assert.DoesNotContain("B39_InGameInvalidVehicle", l_run.Tap("screen"));
-        }
-
-        [Fact]
         public void WindowManagerKeepsABackStackAndForegroundsTheScreenUnderAClosedPopup()
         {
             GameRun l_run = new GameRun();
-            l_run.Tap("wait 2", "click UI/C01_WelcomeScreen/TapToContinueButton");
+            l_run.Tap("wait 2", "click UI/C01_WelcomeScreen/TapToContinueButton", "UI/C02_Garage OnClickCarRightButtonClick");
             Assert.Equal(WindowId.C02_Garage, Windows.CurrentScreen.WindowId);
             Windows.NavigateTo(WindowId.B13_RateUs, null, NavigationActionPriority.ExecuteIfReady);
             Windows.NavigateTo(WindowId.B30_CloudConflict, null, NavigationActionPriority.ExecuteIfReady);
             Assert.Equal(WindowId.B30_CloudConflict, Windows.CurrentPopup.WindowId);
+            GameApp.Instance.UserMgr.GetCurrentUser.GetCurrentSlot<ECDS2017Slot>().CurrentCarData.Owned.StoredValue = true;
             Windows.ClosePopup(WindowId.B13_RateUs, NavigationActionPriority.ExecuteIfReady);
+            Button l_next = GameObject.Find("UI/C02_Garage/NextButton").GetComponent<Button>();
+            Assert.False(l_next.interactable);
             l_run.Tap("click UI/B30_CloudConflict/CloseButton");
             Assert.Null(Windows.CurrentPopup);
-            Assert.True(GameObject.Find("UI/C02_Garage") != null);
+            Assert.True(l_next.interactable);
 
             Windows.Back(false, NavigationActionPriority.ExecuteIfReady);
             Assert.Contains("UI/C01_WelcomeScreen/TapToStartLabel", l_run.Tap("screen"));

@@ -43,17 +43,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void BuyingWithTooLittleCurrencyOpensNotEnoughCurrency()
-        {
-            GameRun l_run = new GameRun();
-            string l_short = l_run.Tap(GARAGE, "UI/C02_Garage OnClickCarRightButtonClick", "UI/C02_Garage OnClickCarRightButtonClick", "click UI/C02_Garage/PurchaseSOFT_CURRENCY", "screen");
-            Assert.Contains("B14_NotEnoughCurrency", l_short);
-            Assert.DoesNotContain("car_bought", l_short);
-            Assert.Contains("UI/C02_Garage/CountLabel: 1/4", l_short);
-            Assert.Equal(1500u, GameApp.Instance.UserMgr.GetCurrentUser.Wallet.GetQuantityOfCurrency(ECDS2017Wallet.SOFT_CURRENCY));
-        }
-
-        [Fact]
         public void PurchaseConfirmationShowsTheReturnButtonAfterTheAnimatedCameraOrAtOnceWithTheFreeCamera()
         {
             GameRun l_run = new GameRun();

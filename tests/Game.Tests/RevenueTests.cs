@@ -108,6 +108,9 @@ namespace Game.Tests
             Assert.Contains("UI/B14_NotEnoughCurrency/ParentGO/CoinPack2(Clone)/QuantityLabel: 12000", l_out);
             Assert.Contains(SHOP + "SoftParentGO/CoinPack0(Clone)", l_out);
             Assert.DoesNotContain(SHOP + "GoldParentGO", l_out);
+            Assert.DoesNotContain("car_bought", l_out);
+            Assert.Contains("UI/C02_Garage/CountLabel: 1/4", l_out);
+            Assert.Equal(1500u, Wallet.GetQuantityOfCurrency("Soft"));
         }
 
         [Fact]

@@ -56,7 +56,8 @@ namespace Game.Tests
         public void DrivingIntoACratePicksItUpUntilTheSlotsAreFull()
         {
             GameRun l_run = Start();
-            string l_out = l_run.Tap(DRIVE_INTO + "112", DRIVE_INTO + "0", DRIVE_INTO + "11", DRIVE_INTO + "221", DRIVE_INTO + "202");
+            string l_out = l_run.Tap(DRIVE_INTO + "112", DRIVE_INTO + "0", DRIVE_INTO + "11", DRIVE_INTO + "221", DRIVE_INTO + "202", "screen");
+            Assert.Contains("UI/C06_ActionPhase/InventoryFullParent/InventoryFullLabel: Inventory full", l_out);
             Assert.Contains("[analytics] item_collected vehicle_id=0 upgrade_power=1 upgrade_control=1 upgrade_brakes=1 zone=DOWNTOWN spawn_id=112 cluster=1 group_item=1", l_out);
             Assert.Contains("[car] no object Drive/RewardSpawnPoint112", l_run.Tap(DRIVE_INTO + "112"));
             Assert.Equal(4, Rewards().PendingRewardCount);

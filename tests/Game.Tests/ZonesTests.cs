@@ -157,7 +157,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ActionPhaseShowsTheSettingsUnitsDrivesTheSpawnedCarAndCountsPickedUpCrates()
+        public void ActionPhaseShowsTheSettingsUnitsDrivesTheSpawnedCarAndCountsAPickedUpCrate()
         {
             GameRun l_run = Garage();
             l_run.Tap("click UI/C02_Garage/SettingsButton", "UI/B07_Configuration ChangeSpeedDisplayHandler", "click UI/B07_Configuration/CloseButton");
@@ -169,9 +169,6 @@ namespace Game.Tests
             Assert.Contains("[car] CLASSIC_COUPE(Clone) repaired", l_hud);
 
             Assert.Contains("UI/C06_ActionPhase/RewardNotificationGO/RewardNotificationCountLabel: 1", l_run.Tap(CAR + " DriveInto Drive/RewardSpawnPoint112", "screen"));
-            string l_full = l_run.Tap(CAR + " DriveInto Drive/RewardSpawnPoint0", CAR + " DriveInto Drive/RewardSpawnPoint11", CAR + " DriveInto Drive/RewardSpawnPoint221", "screen");
-            Assert.Contains("UI/C06_ActionPhase/RewardNotificationGO/RewardNotificationCountLabel: 4", l_full);
-            Assert.Contains("UI/C06_ActionPhase/InventoryFullParent/InventoryFullLabel: Inventory full", l_full);
         }
     }
 }

@@ -44,10 +44,5 @@ namespace GameLibrary.Core.UI.Windows.Utils
         {
             return true;
         }
-
-        internal bool MatchesFilter(string _text)
-        {
-            return string.IsNullOrEmpty(_text) || WillBeFiltered(_text);
-        }
     }
 }

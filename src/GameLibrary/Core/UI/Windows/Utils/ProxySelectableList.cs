@@ -73,17 +73,6 @@ namespace GameLibrary.Core.UI.Windows.Utils
             m_cache.Populate();
         }
 
-        /// <summary>
-        /// Shows only the items that match the text; an empty text shows all.
-        /// </summary>
-        public void Filter(string _text)
-        {
-            foreach (ProxyListItem<T> l_item in m_items)
-            {
-                l_item.gameObject.SetActive(l_item.MatchesFilter(_text));
-            }
-        }
-
         protected virtual void OnEnable()
         {
             if (m_cache == null)

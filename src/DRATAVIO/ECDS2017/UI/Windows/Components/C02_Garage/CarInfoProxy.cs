@@ -17,10 +17,5 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C02_Garage
         protected override void SetDataImpl()
         {
         }
-
-        protected override bool WillBeFiltered(string text)
-        {
-            return CarInfo.GetDisplayName(Item.CarType).ToLower().Contains(text.ToLower());
-        }
     }
 }
