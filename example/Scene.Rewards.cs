@@ -111,7 +111,7 @@ namespace Example
 
             Button l_open = AddChild(l_opener.TapToOpenGO, "OpenButton").AddComponent<Button>();
             l_open.onClick.AddListener(l_opener.OnPlayFullOpenAnimationClick);
-            l_open.onClick.AddListener(l_opener.OnTapToRevealClick);
+            l_open.onClick.AddListener(l_opener.OnTapToOpenClick);
             AddChild(l_opener.TapToRevealGO, "RevealButton").AddComponent<Button>().onClick.AddListener(l_opener.OnTapToRevealClick);
             GameObject l_faster = AddChild(l_opener.TapToRevealGO, "OpenFasterButton");
             l_faster.AddComponent<Button>().onClick.AddListener(l_opener.OnFastRevealClick);

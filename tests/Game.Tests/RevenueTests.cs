@@ -76,7 +76,7 @@ namespace Game.Tests
                 GameRun l_run = StartInGarage();
                 string l_out = l_run.Tap("screen", "click UI/C02_Garage/StarterPackEntryPoint/ClaimButton", "screen");
                 Assert.Contains("UI/C02_Garage/StarterPackEntryPoint/TimerLabel: 2d 23:59:", l_out);
-                Assert.Contains("[analytics] game_start bundle_id=starter_pack open_method=forced access_point=garage", l_out);
+                Assert.Contains("[analytics] show_bundle bundle_id=starter_pack open_method=forced access_point=garage", l_out);
                 foreach (string l_label in new[] { "DiscountLabel: 50% OFF", "StarterPackHeaderLabel: Starter Pack", "HardCurrencyLabel: 50", "CarNameLabel: Light Roadster", "BlueprintCountLabel: 10", "SoftCurrencyLabel: 5000", "RealValueLabel: Real value: 10.00", "TimerLabel: 2d 23:59:" })
                 {
                     Assert.Contains("UI/B11_Bundle/" + l_label, l_out);

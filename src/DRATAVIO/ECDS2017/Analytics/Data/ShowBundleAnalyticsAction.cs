@@ -23,7 +23,7 @@ namespace DRATAVIO.ECDS2017.Analytics.Data
         {
             get
             {
-                return "game_start";
+                return "show_bundle";
             }
         }
 

@@ -288,8 +288,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows
                 {
                     GameObject go;
                     // Slots placed in the scene are reused first; extra item types get new
-                    // instances from the prefab. These instances are not kept, so later refreshes
-                    // create more of them.
+                    // instances from the prefab, kept as slots so later refreshes reuse them.
                     if (index < GachaRewardChilds.Length && GachaRewardChilds[index] != null)
                     {
                         go = GachaRewardChilds[index];
@@ -298,6 +297,11 @@ namespace DRATAVIO.ECDS2017.UI.Windows
                     {
                         go = GameObject.Instantiate(GachaRewardItemPrefab);
                         go.transform.SetParent(GachaRewardListParent.transform, false);
+                        if (index >= GachaRewardChilds.Length)
+                        {
+                            System.Array.Resize(ref GachaRewardChilds, index + 1);
+                        }
+                        GachaRewardChilds[index] = go;
                     }
 
                     RewardCarItemProxy theRewardProxy = go.GetComponent<RewardCarItemProxy>();

@@ -231,7 +231,10 @@ namespace DRATAVIO.ECDS2017.UI.Windows
             
             // Clearing the spawn location and disabling Next stops the player from moving on
             // without exactly one selected car.
-            m_theSlot.SelectedSpawnLocation = null;
+            if (m_theSlot != null)
+            {
+                m_theSlot.SelectedSpawnLocation = null;
+            }
             this.NextButton.interactable = false;
             this.HidePurchaseButtons();
         }

@@ -16,6 +16,7 @@ namespace DRATAVIO.ECDS2017.Gameplay.Tweaks.Data.ZoneUnlock
     [JsonDerivedType(typeof(TotalOwnedClassicCarCountRequirement), "TotalOwnedClassicCarCount")]
     [JsonDerivedType(typeof(TotalOwnedLightWeightCarCountRequirement), "TotalOwnedLightWeightCarCount")]
     [JsonDerivedType(typeof(TotalOwnedSportCarCountRequirement), "TotalOwnedSportCarCount")]
+    [JsonDerivedType(typeof(TotalOwnedElectricCarCountRequirement), "TotalOwnedElectricCarCount")]
     [JsonDerivedType(typeof(TotalOwnedHyperCarCountRequirement), "TotalOwnedHyperCarCount")]
     [JsonDerivedType(typeof(TotalOwnedOffRoadCarCountRequirement), "TotalOwnedOffRoadCarCount")]
     [JsonDerivedType(typeof(OwnSpecificCarRequirement), "OwnSpecificCar")]

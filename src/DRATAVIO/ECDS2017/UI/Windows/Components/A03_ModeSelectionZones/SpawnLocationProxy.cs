@@ -161,7 +161,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.A03_ModeSelectionZones {
                 else if (_req is TotalOwnedSportCarCountRequirement) {
                     return m_translationMgr.GetString("STR_CLASS_SPORT");
                 }
-                else if (_req is TotalOwnedLightWeightCarCountRequirement) {
+                else if (_req is TotalOwnedElectricCarCountRequirement) {
                     return m_translationMgr.GetString("STR_CLASS_ELECTRIC");
                 }
                 else if (_req is TotalOwnedHyperCarCountRequirement) {

@@ -126,7 +126,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.B01_Rewards
 
         public void OnTapToOpenClick()
         {
-            OnFastRevealClick();
+            OnTapToRevealClick();
         }
         public void OnFastRevealClick()
         {

@@ -225,10 +225,8 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.B01_Rewards
 						if (l_secondsForVideoAds > 0)
 						{
 							var l_skipTimeSpan = new TimeSpan(0, 0, l_secondsForVideoAds);
-							// Hours is the hours component, not the total; a skip of 2 days 3
-							// hours still counts here because Hours is 3, but a skip of exactly 24
-							// hours has Hours 0 and drops to the minutes branch.
-							if (l_skipTimeSpan.Hours > 0)
+							// A skip of at least one hour, whole days included, is shown in hours.
+							if (l_skipTimeSpan.TotalHours >= 1)
 							{
 								// TotalHours is truncated, so 5400 seconds gives 1 hour and 30
 								// leftover minutes appended below.

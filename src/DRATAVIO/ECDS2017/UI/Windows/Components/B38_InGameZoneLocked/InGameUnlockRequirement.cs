@@ -73,9 +73,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.B38_InGameZoneLocked
 	        if (_req is TotalOwnedSportCarCountRequirement)
 		        return m_translationMgr.GetString("STR_CLASS_SPORT");
 
-	        // This test repeats the lightweight type, so it never matches because the earlier test
-	        // already returned for that type.
-	        if (_req is TotalOwnedLightWeightCarCountRequirement)
+	        if (_req is TotalOwnedElectricCarCountRequirement)
 		        return m_translationMgr.GetString("STR_CLASS_ELECTRIC");
 
 	        if (_req is TotalOwnedHyperCarCountRequirement)

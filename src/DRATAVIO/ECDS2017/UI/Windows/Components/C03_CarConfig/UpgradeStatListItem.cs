@@ -326,7 +326,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C03_CarConfig
 
                                     if (index == 0)
                                     {
-                                        if (ChildLocks.Length > index + 1 && (ChildLocks[index] != null))
+                                        if (ChildLocks.Length > index && (ChildLocks[index] != null))
                                         {
                                             temp = ChildLocks[index];
                                         }
@@ -339,7 +339,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C03_CarConfig
                                     }
                                     else if (index == 1)
                                     {
-                                        if (ChildLocks.Length > index + 1 && (ChildLocks[index] != null))
+                                        if (ChildLocks.Length > index && (ChildLocks[index] != null))
                                         {
                                             temp = ChildLocks[index];
                                         }
@@ -391,7 +391,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C03_CarConfig
                             {
                                 GameObject temp = null;
 
-                                if (RequisitesChilds.Length < childrenIndex && (RequisitesChilds[childrenIndex] != null))
+                                if (childrenIndex < RequisitesChilds.Length && (RequisitesChilds[childrenIndex] != null))
                                 {
                                     temp = RequisitesChilds[childrenIndex];
                                     childrenIndex++;
@@ -438,7 +438,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C03_CarConfig
                     ParentLock.SetActive(!isRequisitesFulFilled);
 
                     LockByStat1PlaceHolder.SetActive(index > 0);
-                    LockByStat1PlaceHolder.SetActive(index > 0);
+                    LockByStat2PlaceHolder.SetActive(index > 1);
                     LockBySeparator.SetActive(index > 0);
                     // With no stat-level requirements the lock shows a text message instead of
                     // stat slots.
