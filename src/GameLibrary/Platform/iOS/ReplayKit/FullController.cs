@@ -37,7 +37,12 @@ namespace GameLibrary.Platform.iOS.ReplayKit
                 return;
             }
 
-            gameObject.SetActive(Binding.IsAvailable);
+            // Shows or hides the children (the controls), not this object: deactivating itself
+            // would also stop LateUpdate, so it would not turn itself back on.
+            for (int i = 0; i < transform.childCount; i++)
+            {
+                transform.GetChild(i).gameObject.SetActive(Binding.IsAvailable);
+            }
             if(IsState("ShareIsHide") && Binding.IsRecording)
             {
                 StartRecodingAnimation();

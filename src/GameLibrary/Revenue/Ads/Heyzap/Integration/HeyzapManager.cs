@@ -543,6 +543,9 @@ namespace GameLibrary.Revenue.Ads.Heyzap.Integration
                 Terminate_VideoAd();
                 Terminate_InterstitialAd();
                 Terminate_IncentivizedAd();
+                HZBannerAd.SetDisplayListener(null);
+
+                m_isInitialized = false;
             }//end if (m_isInitialized)
         }//end public void Terminate()
     }//end public class HeyzapManager
