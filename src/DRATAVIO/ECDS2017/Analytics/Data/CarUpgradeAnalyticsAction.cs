@@ -99,10 +99,10 @@ namespace DRATAVIO.ECDS2017.Analytics.Data
 			{
 				{ "car_id", ((int)this.m_carData.CarType).ToString() },
 				{ "class", ((int)this.GetECDS2017TweaksData().GetCarClassFromCarId(this.m_carData.CarType)).ToString() },
-				{ "upgrade_parameter", this.m_upgradeType.ToString() },
+				{ "upgrade_parameter", this.m_upgradeType },
 				{ "upgrade_level", this.m_upgradeLevel },
 				{ "sc_price", this.m_scPrice },
-				{ "upgrade_point_type", this.m_upgradePointType.ToString() }, // "brake" / "control" / "power" /"none"
+				{ "upgrade_point_type", this.m_upgradePointType }, // "brake" / "control" / "power" /"none"
 				{ "upgrade_point_quantity", this.m_upgradePointQuantity },
 				{ "blueprint_id", this.m_blueprintName },
 				{ "blueprints_quantity", this.m_blueprintQuantity }

@@ -264,7 +264,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows
             {
                 // FirstOrDefault gives null when no tweak id matches, and the loop below would
                 // then throw on Types.
-                GachaBox theGachaBox = theTweaks.GachaBoxes.FirstOrDefault(_item => ((int)_item.Id) == theGacha.UserIdData);
+                GachaBox theGachaBox = theTweaks.GachaBoxes.FirstOrDefault(_item => _item.Id == theGacha.UserIdData);
                 GachaPurchaseButton.interactable = theGacha.CanBeClaim;
                 if (theGacha.CanUseHardCurrency)
                 {

@@ -192,8 +192,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows
 				t_idx = 0;
 			}
 
-			var t_nextUnits		= t_items[t_idx];
-			this.m_appCfg.Units	= t_nextUnits;
+			this.m_appCfg.Units	= t_items[t_idx];
 			this.UpdateUnitsUI();
 		}
 

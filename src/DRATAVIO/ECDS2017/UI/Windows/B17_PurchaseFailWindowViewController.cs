@@ -6,8 +6,8 @@ using GameLibrary.Revenue.IAP.Addons.Data;
 namespace DRATAVIO.ECDS2017.UI.Windows
 {
 	/// <summary>
-	/// Shows fixed localized header, body and OK texts. The configuration is read but not used for
-	/// the message.
+	/// Shows fixed localized header, body and OK texts; the configuration does not change the
+	/// message.
 	/// </summary>
 	public class B17_PurchaseFailWindowViewController : PopupWindowViewController
 	{
@@ -28,8 +28,6 @@ namespace DRATAVIO.ECDS2017.UI.Windows
 		protected override void OnPreShow(bool _forward)
 		{
 			base.OnPreShow(_forward);
-		
-			var cfg = this.Configuration as B17_PurchaseFailWindowConfiguration;
 		}
 	}
 }
