@@ -52,17 +52,17 @@ namespace Game.Tests
             GameRun l_run = new GameRun();
             l_run.Tap("wait 1");
             Requirement[] l_kinds = { new TotalOwnedCarCountRequirement { Count = 2 }, new TotalOwnedClassicCarCountRequirement { Count = 1 }, new TotalOwnedLightWeightCarCountRequirement { Count = 1 }, new TotalOwnedSportCarCountRequirement { Count = 1 }, new TotalOwnedHyperCarCountRequirement { Count = 1 }, new TotalOwnedOffRoadCarCountRequirement { Count = 1 }, new OwnSpecificCarRequirement { CarType = CarType.SPORT_GT } };
-            Assert.Equal(new[] { false, true, false, false, false, false, false }, l_kinds.Select(_r => _r.IsFullilled()));
+            Assert.Equal(new[] { false, true, false, false, false, false, false }, l_kinds.Select(_r => _r.IsFullFilled()));
             Assert.Equal("1/2", l_kinds[0].GetDisplayString());
 
             Slot.GetCarData(CarType.SPORT_GT).Owned.StoredValue = true;
             Slot.UnlockFulfilledZones();
-            Assert.Equal(new[] { true, true, false, true, false, false, true }, l_kinds.Select(_r => _r.IsFullilled()));
+            Assert.Equal(new[] { true, true, false, true, false, false, true }, l_kinds.Select(_r => _r.IsFullFilled()));
             Assert.False(Slot.GetZoneData(ZoneType.HARBOUR).Owned.StoredValue || Slot.GetZoneData(ZoneType.CANYON_EXPANSION).Owned.StoredValue);
 
             Slot.GetCarData(CarType.OFFROAD_TRUCK).Owned.StoredValue = true;
             Slot.UnlockFulfilledZones();
-            Assert.True(l_kinds[5].IsFullilled());
+            Assert.True(l_kinds[5].IsFullFilled());
             Assert.True(Slot.GetZoneData(ZoneType.CANYON_EXPANSION).Owned.StoredValue);
             Assert.False(Slot.GetZoneData(ZoneType.HARBOUR).Owned.StoredValue);
             Assert.Single(l_run.Output.Split('\n'), _l => _l.StartsWith("[analytics] zone_unlocked zone_id=2 zone_name=CANYON_EXPANSION zone_or_expansion=expansion"));

@@ -37,17 +37,17 @@ namespace DRATAVIO.ECDS2017.Analytics.Data
 			}
 			else
 			{
-				_ret.Add("vehicle_id", "" + 0);
-				_ret.Add("upgrade_power", "" + "-1");
-				_ret.Add("upgrade_control", "" + "-1");
-				_ret.Add("upgrade_brakes", "" + "-1");
+				_ret.Add("vehicle_id", "0");
+				_ret.Add("upgrade_power", "-1");
+				_ret.Add("upgrade_control", "-1");
+				_ret.Add("upgrade_brakes", "-1");
 			}
 		}
 
 		/// <summary>
 		/// Reads the zone kept on the current slot, which SetZoneOnSlot updates.
 		/// </summary>
-		protected static void AddCurrenZone(Dictionary<string, object> _ret)
+		protected static void AddCurrentZone(Dictionary<string, object> _ret)
 		{
 			AddZone(_ret, GetCurrentSlot().CurrenZone);
 		}

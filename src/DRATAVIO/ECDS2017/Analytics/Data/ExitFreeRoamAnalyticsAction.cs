@@ -24,7 +24,7 @@ namespace DRATAVIO.ECDS2017.Analytics.Data
 		{
 			Dictionary<string, object> ret = new Dictionary<string, object>(5);
 			AddCarData(ret);
-			AddCurrenZone(ret);
+			AddCurrentZone(ret);
 			return ret;
 		}
 	}

@@ -36,15 +36,15 @@ namespace DRATAVIO.ECDS2017.Analytics.Data
 			// Rewards are copied to an array so the count is known for the loop and the capacity,
 			// e.g. 2 rewards give 3 + 3 * 2 = 9.
 			RewardItem[] items = this.m_reward.Rewards.ToArray();
-			int l = items.Length;
-			Dictionary<string, object> ret = new Dictionary<string, object>(3 + 3 * l)
+			int rewardCount = items.Length;
+			Dictionary<string, object> ret = new Dictionary<string, object>(3 + 3 * rewardCount)
 			{
 				{ "box_id", this.m_reward.AnalyticsId },
 				{ "box_price", this.m_priceAmount },
 				{ "currency_type", Enum.GetName(typeof(PriceType), this.m_priceType) }
 			};
 
-			for (int i = 0; i < l; ++i)
+			for (int i = 0; i < rewardCount; ++i)
 			{
 				// Keys start at 1: the first reward gives "reward_id_type_1", "reward_id_1" and
 				// "reward_quantity_1".
@@ -64,25 +64,25 @@ namespace DRATAVIO.ECDS2017.Analytics.Data
 			string rewardId = _item.GetType().Name;
 			string rewardQuantity = "0";
 
-			RewardItemCurrency wallet = _item as RewardItemCurrency;
+			RewardItemCurrency currencyReward = _item as RewardItemCurrency;
 
-			if (wallet != null)
+			if (currencyReward != null)
 			{
-				rewardIdType = ComputeCurrencyType(wallet.CurrencyName);
-				rewardId = ComputeCurrencyId(wallet.CurrencyName);
-				rewardQuantity = wallet.Quantity.ToString();
+				rewardIdType = ComputeCurrencyType(currencyReward.CurrencyName);
+				rewardId = ComputeCurrencyId(currencyReward.CurrencyName);
+				rewardQuantity = currencyReward.Quantity.ToString();
 			}
 			else
 			{
-				RewardItemRangeCurrency rangeWallet = _item as RewardItemRangeCurrency;
+				RewardItemRangeCurrency rangeCurrencyReward = _item as RewardItemRangeCurrency;
 
-				if (rangeWallet != null)
+				if (rangeCurrencyReward != null)
 				{
-					rewardIdType = ComputeCurrencyType(rangeWallet.CurrencyName);
-					rewardId = ComputeCurrencyId(rangeWallet.CurrencyName);
+					rewardIdType = ComputeCurrencyType(rangeCurrencyReward.CurrencyName);
+					rewardId = ComputeCurrencyId(rangeCurrencyReward.CurrencyName);
 					// A ranged amount is sent as text, e.g. 100 with multipliers 1 and 3 gives
 					// "100 * [1:3]".
-					rewardQuantity = "" + rangeWallet.Quantity + " * [" + rangeWallet.MinMultiplier + ":" + rangeWallet.MaxMultiplier + "]";
+					rewardQuantity = "" + rangeCurrencyReward.Quantity + " * [" + rangeCurrencyReward.MinMultiplier + ":" + rangeCurrencyReward.MaxMultiplier + "]";
 				}
 				else
 				{
@@ -113,16 +113,16 @@ namespace DRATAVIO.ECDS2017.Analytics.Data
 			_ret.Add(string.Format("reward_quantity_{0}", _index), rewardQuantity);
 		}
 
-		private static string ComputeCurrencyType(string _aux)
+		private static string ComputeCurrencyType(string _currencyName)
 		{
 			// "Hard" becomes "hc", "Soft" becomes "sc"; any other currency name is sent unchanged.
-			return _aux == "Hard" ? "hc" : _aux == "Soft" ? "sc" : _aux;
+			return _currencyName == "Hard" ? "hc" : _currencyName == "Soft" ? "sc" : _currencyName;
 		}
 
-		private static string ComputeCurrencyId(string _aux)
+		private static string ComputeCurrencyId(string _currencyName)
 		{
 			// Hard is 1, Soft is 0, any other currency is -1.
-			return (_aux == "Hard" ? 1 : _aux == "Soft" ? 0 : -1).ToString();
+			return (_currencyName == "Hard" ? 1 : _currencyName == "Soft" ? 0 : -1).ToString();
 		}
 	}
 }

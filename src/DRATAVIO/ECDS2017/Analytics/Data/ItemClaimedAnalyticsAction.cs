@@ -33,14 +33,14 @@ namespace DRATAVIO.ECDS2017.Analytics.Data
 			// The rewards are copied once; the key count follows the reward count, e.g. 3 rewards
 			// add 9 keys.
 			RewardItem[] items = this.m_reward.Rewards.ToArray();
-			int l = items.Length;
-			Dictionary<string, object> ret = new Dictionary<string, object>(3 + 3 * l)
+			int rewardCount = items.Length;
+			Dictionary<string, object> ret = new Dictionary<string, object>(3 + 3 * rewardCount)
 			{
 				{ "box_id", this.m_reward.AnalyticsId },
 				{ "open_type", this.m_isX2 ? "x2" : "normal" }
 			};
 
-			for (int i = 0; i < l; ++i)
+			for (int i = 0; i < rewardCount; ++i)
 			{
 				// Numbering starts at 1, so the first reward uses the suffix "_1".
 				AddItem(i + 1, items[i], ret);
@@ -59,24 +59,24 @@ namespace DRATAVIO.ECDS2017.Analytics.Data
 			string rewardId = _item.GetType().Name;
 			string rewardQuantity = "0";
 
-			RewardItemCurrency wallet = _item as RewardItemCurrency;
+			RewardItemCurrency currencyReward = _item as RewardItemCurrency;
 
-			if (wallet != null)
+			if (currencyReward != null)
 			{
-				rewardIdType = ComputeCurrencyType(wallet.CurrencyName);
-				rewardId = ComputeCurrencyId(wallet.CurrencyName);
-				rewardQuantity = wallet.Quantity.ToString();
+				rewardIdType = ComputeCurrencyType(currencyReward.CurrencyName);
+				rewardId = ComputeCurrencyId(currencyReward.CurrencyName);
+				rewardQuantity = currencyReward.Quantity.ToString();
 			}
 			else
 			{
-				RewardItemRangeCurrency rangeWallet = _item as RewardItemRangeCurrency;
+				RewardItemRangeCurrency rangeCurrencyReward = _item as RewardItemRangeCurrency;
 
-				if (rangeWallet != null)
+				if (rangeCurrencyReward != null)
 				{
-					rewardIdType = ComputeCurrencyType(rangeWallet.CurrencyName);
-					rewardId = ComputeCurrencyId(rangeWallet.CurrencyName);
+					rewardIdType = ComputeCurrencyType(rangeCurrencyReward.CurrencyName);
+					rewardId = ComputeCurrencyId(rangeCurrencyReward.CurrencyName);
 					// Ranged amounts are sent as text such as "50 * [2:4]".
-					rewardQuantity = "" + rangeWallet.Quantity + " * [" + rangeWallet.MinMultiplier + ":" + rangeWallet.MaxMultiplier + "]";
+					rewardQuantity = "" + rangeCurrencyReward.Quantity + " * [" + rangeCurrencyReward.MinMultiplier + ":" + rangeCurrencyReward.MaxMultiplier + "]";
 				}
 				else
 				{
@@ -107,16 +107,16 @@ namespace DRATAVIO.ECDS2017.Analytics.Data
 			_ret.Add(string.Format("reward_quantity_{0}", _index), rewardQuantity);
 		}
 
-		private static string ComputeCurrencyType(string _aux)
+		private static string ComputeCurrencyType(string _currencyName)
 		{
 			// Only "Hard" and "Soft" are renamed; other names pass through unchanged.
-			return _aux == "Hard" ? "hc" : _aux == "Soft" ? "sc" : _aux;
+			return _currencyName == "Hard" ? "hc" : _currencyName == "Soft" ? "sc" : _currencyName;
 		}
 
-		private static string ComputeCurrencyId(string _aux)
+		private static string ComputeCurrencyId(string _currencyName)
 		{
 			// Returns "1" for Hard, "0" for Soft and "-1" otherwise.
-			return (_aux == "Hard" ? 1 : _aux == "Soft" ? 0 : -1).ToString();
+			return (_currencyName == "Hard" ? 1 : _currencyName == "Soft" ? 0 : -1).ToString();
 		}
 	}
 }

@@ -30,7 +30,7 @@ namespace DRATAVIO.ECDS2017.Analytics.Data
 		{
 			Dictionary<string, object> ret = new Dictionary<string, object>(8);
 			AddCarData(ret);
-			AddCurrenZone(ret);
+			AddCurrentZone(ret);
 			ret.Add("spawn_id", this.m_spawnPoint.Id);
 			ECDS2017RewardSpawner spawner = GetECDS2017RewardSpawner();
 

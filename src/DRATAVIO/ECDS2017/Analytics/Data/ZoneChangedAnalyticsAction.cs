@@ -29,7 +29,7 @@ namespace DRATAVIO.ECDS2017.Analytics.Data
 		{
 			Dictionary<string, object> ret = new Dictionary<string, object>(6);
 			AddCarData(ret);
-			AddCurrenZone(ret);
+			AddCurrentZone(ret);
 			// The zone left is sent by enum name, matching the format of the "zone" key.
 			ret.Add("zone_from", Enum.GetName(typeof(ZoneType), this.m_fromZoneId));
 			return ret;

@@ -117,7 +117,7 @@ namespace DRATAVIO.ECDS2017.SaveGame.Data
             ECDS2017TweaksData l_tweaks = (ECDS2017TweaksData)((TweaksBackendAddon)GameApp.Instance.GetAddon<IBackendAddon>(TweaksBackendAddon.ADDON_TOKEN)).Data;
             foreach (ZoneData l_zone in Zones.Where(_z => !_z.Owned.StoredValue))
             {
-                if (l_tweaks.GetZoneUnlockRequirement(l_zone.ZoneType).Requirements.All(_r => _r.IsFullilled()))
+                if (l_tweaks.GetZoneUnlockRequirement(l_zone.ZoneType).Requirements.All(_r => _r.IsFullFilled()))
                 {
                     l_zone.Owned.StoredValue = true;
                     new ZoneUnlockedAnalyticsAction(l_zone.ZoneType).Send();

@@ -31,13 +31,13 @@ namespace DRATAVIO.ECDS2017.UI.Components
 
 		private IEnumerator UpdateTimer()
 		{
-			WaitForSeconds l_helper = new WaitForSeconds(1f);
+			WaitForSeconds l_oneSecond = new WaitForSeconds(1f);
 			for (;;)
 			{
 				this.PendingTime = this.ComputePendingTime();
 				this.ClaimButton.interactable = this.CanBeClaim;
 				this.TimerLabel.text = this.CanBeClaim ? TimeUtils.GetDisplayTime(this.PendingTime) : string.Empty;
-				yield return l_helper;
+				yield return l_oneSecond;
 			}
 		}
 	}

@@ -57,9 +57,9 @@ namespace DRATAVIO.ECDS2017.UI.Windows {
             }
 
             // Casting null succeeds, so when the addon is absent the interstitial is skipped.
-            GameLibrary.Revenue.Ads.Heyzap.Addons.HeyzapRevenueAdsAddon myAddon = (GameLibrary.Revenue.Ads.Heyzap.Addons.HeyzapRevenueAdsAddon)mainApp.GetAddon<GameLibrary.Revenue.Ads.Addons.Interfaces.IRevenueAdsAddon>(GameLibrary.Revenue.Ads.Heyzap.Addons.HeyzapBackendAddon.ADDON_TOKEN);
-            if (myAddon != null)
-                myAddon.ShowInterstitialAd();
+            GameLibrary.Revenue.Ads.Heyzap.Addons.HeyzapRevenueAdsAddon l_heyzapAds = (GameLibrary.Revenue.Ads.Heyzap.Addons.HeyzapRevenueAdsAddon)mainApp.GetAddon<GameLibrary.Revenue.Ads.Addons.Interfaces.IRevenueAdsAddon>(GameLibrary.Revenue.Ads.Heyzap.Addons.HeyzapBackendAddon.ADDON_TOKEN);
+            if (l_heyzapAds != null)
+                l_heyzapAds.ShowInterstitialAd();
         }
 
         protected override void OnHide() {

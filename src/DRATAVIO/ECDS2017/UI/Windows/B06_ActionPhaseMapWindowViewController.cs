@@ -77,9 +77,9 @@ namespace DRATAVIO.ECDS2017.UI.Windows
 		{
 			base.OnPreShow(_forward);
 
-	        GameApp l_gam = GameApp.Instance;
+	        GameApp l_gameApp = GameApp.Instance;
 
-	        ECDS2017Slot l_theSlot = l_gam.UserMgr.GetCurrentUser.GetCurrentSlot<ECDS2017Slot>();
+	        ECDS2017Slot l_theSlot = l_gameApp.UserMgr.GetCurrentUser.GetCurrentSlot<ECDS2017Slot>();
 	        // FirstOrDefault returns null when no location matches the saved zone, and the sprite
 	        // lines below would then throw.
 	        m_zoneData = SpawnLocations.Locations.FirstOrDefault(_l => _l.ZoneId == l_theSlot.CurrenZone);
@@ -92,7 +92,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows
             DoTranslateImpl();
 
             // Pause game  
-            m_timeAddon = l_gam.GetAddon<IBackendAddon>(TimeManagerBackendAddon.ADDON_TOKEN) as TimeManagerBackendAddon;
+            m_timeAddon = l_gameApp.GetAddon<IBackendAddon>(TimeManagerBackendAddon.ADDON_TOKEN) as TimeManagerBackendAddon;
 			// Pausing here is undone in OnHide, which resumes through the same stored addon.
 			m_timeAddon.PauseGame();
 

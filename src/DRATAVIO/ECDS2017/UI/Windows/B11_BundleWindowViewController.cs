@@ -75,9 +75,9 @@ namespace DRATAVIO.ECDS2017.UI.Windows
 			this.CarImage.sprite					= this.AvailableCars.GetSprite4CarType(t_offer.Car4Blueprint);
 			this.BlueprintCountLabel.text			= t_offer.BlueprintQuantity.ToString();
 			this.SoftCurrencyLabel.text				= t_offer.SoftCurrencyAmount.ToString();
-			// Undoes the discount to show the undiscounted price. Example: price 4.99 at a
-			// discount of 50 gives 4.99*100/50 = 9.98. A discount of 100 would divide by zero.
-			this.RealValueLabel.text				= this.m_translationMgr.GetString("STR_BUNDLE_REAL_VALUE", string.Format("{0:f2}", ((float)t_offer.Price*100f/(100f-t_offer.Discount))));
+			// Undoes the discount to show the undiscounted price. Example: price 5 at a
+			// discount of 50 gives 5*100/50 = 10.00. A discount of 100 would divide by zero.
+			this.RealValueLabel.text				= this.m_translationMgr.GetString("STR_BUNDLE_REAL_VALUE", string.Format("{0:f2}", (t_offer.Price*100f/(100f-t_offer.Discount))));
 
 			TweaksBackendAddon t_tweaksAddon		= GameApp.Instance.GetAddon<IBackendAddon>(TweaksBackendAddon.ADDON_TOKEN) as TweaksBackendAddon;
 			if (null != t_tweaksAddon)
@@ -140,14 +140,14 @@ namespace DRATAVIO.ECDS2017.UI.Windows
 
 		private IEnumerator UpdateTimer()
 		{
-			WaitForSeconds l_helper		= new WaitForSeconds(1f);
+			WaitForSeconds l_oneSecond		= new WaitForSeconds(1f);
 			while (this.CanBeClaim)
 			{
 				this.ComputePendingTime();
 				this.TimerLabel.text	= TimeUtils.GetDisplayTime(this.m_time2Display);
 				// The label refreshes once a second and stops once the offer ends, so it is not
 				// updated after reaching zero.
-				yield return l_helper;
+				yield return l_oneSecond;
 			}
 		}
 

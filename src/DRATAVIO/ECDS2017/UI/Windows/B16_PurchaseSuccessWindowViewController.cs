@@ -47,8 +47,8 @@ namespace DRATAVIO.ECDS2017.UI.Windows
 			}
 
 			m_toBeDeleted = Object.Instantiate<GameObject>(item.PrefabUI, ParentGO);
-			var script = m_toBeDeleted.GetComponent<DRATAVIO.ECDS2017.UI.Components.PurchasePackItem>();
-			script.HidePurchaseButton();
+			var l_packItem = m_toBeDeleted.GetComponent<DRATAVIO.ECDS2017.UI.Components.PurchasePackItem>();
+			l_packItem.HidePurchaseButton();
 		}
 		
 		protected override void OnHide()

@@ -183,16 +183,16 @@ namespace DRATAVIO.ECDS2017.UI.Windows
                 CarInfoProxy proxy = this.CarList.GetSelectedProxy;
                 if (proxy != null)
                 {
-                    CarType ct = proxy.Item.CarType;
+                    CarType carType = proxy.Item.CarType;
                     // The car is selected in the save slot first, so CurrentCarData below refers
                     // to this car.
-                    m_theSlot.SelectCarByType(ct);
+                    m_theSlot.SelectCarByType(carType);
 
                     LoadCarData();
                     ECDS2017TweaksData tweaksData = (ECDS2017TweaksData) m_theTweaksAddon.Data;
                     
-                    PurchaseWithBlueprintButtonClassLabel.text =  CarClass.GetDisplayName( m_translationMgr, tweaksData.GetCarClassFromCarId(ct));
-                    PurchaseWithBlueprintButtonCarNameLabel.text =  CarInfo.GetDisplayName(ct);
+                    PurchaseWithBlueprintButtonClassLabel.text =  CarClass.GetDisplayName( m_translationMgr, tweaksData.GetCarClassFromCarId(carType));
+                    PurchaseWithBlueprintButtonCarNameLabel.text =  CarInfo.GetDisplayName(carType);
                     PurchaseWithBlueprintButtonIcon.sprite = proxy.Item.CarSprite;
                     // Next is enabled only for owned cars.
                     bool owned = m_theSlot.CurrentCarData.Owned.StoredValue;
@@ -203,21 +203,21 @@ namespace DRATAVIO.ECDS2017.UI.Windows
 
                     if (!owned) 
                     {
-                        foreach (PurchaseCarFireAnalytics pca in this.PurchaseCarAnalytics)
+                        foreach (PurchaseCarFireAnalytics purchaseAnalytics in this.PurchaseCarAnalytics)
                         {
-                            pca.CarInfo = proxy.Item;
-                            pca.Discount = proxy.DiscountLabel.text;
+                            purchaseAnalytics.CarInfo = proxy.Item;
+                            purchaseAnalytics.Discount = proxy.DiscountLabel.text;
                         }
 
                         // A car that is not owned shows its purchase buttons only when an unlock
                         // requirement exists. Otherwise it falls through and hides them.
-                        var req = tweaksData.GetCarUnlockRequirement(ct);
+                        var req = tweaksData.GetCarUnlockRequirement(carType);
 
                         if (req!= null)
                         {
                             foreach (var btn in PurchaseButtons)
                             {
-                                btn.SetRequisite(ct, req);
+                                btn.SetRequisite(carType, req);
                             }
                             return;
                     	}

@@ -153,11 +153,11 @@ namespace DRATAVIO.ECDS2017.UI.Windows
             UpdateCarRank();
             OnCarColorChangeEventHandle(m_currentCarColor);
 
-            var adMob = gameApp.GetAddon<GameLibrary.Revenue.Ads.Addons.Interfaces.IRevenueAdsAddon>(HeyzapBackendAddon.ADDON_TOKEN) as HeyzapRevenueAdsAddon;
+            var heyzapAds = gameApp.GetAddon<GameLibrary.Revenue.Ads.Addons.Interfaces.IRevenueAdsAddon>(HeyzapBackendAddon.ADDON_TOKEN) as HeyzapRevenueAdsAddon;
 
-            if (adMob != null)
+            if (heyzapAds != null)
             {
-                adMob.ShowInterstitialAd();
+                heyzapAds.ShowInterstitialAd();
             }
         }
 

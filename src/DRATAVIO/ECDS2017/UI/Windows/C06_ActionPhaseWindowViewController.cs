@@ -202,20 +202,20 @@ namespace DRATAVIO.ECDS2017.UI.Windows
 
             if (m_theSlot != null)
             {
-                bool request = false;
+                bool saveNeeded = false;
 
                 if (m_theSlot.FTUE_Box_Counter >= 1 && m_theSlot.FTUE_B01_Rewards)
                 {
                     m_theSlot.FTUE_B01_Rewards = false;
-                    request = true;
+                    saveNeeded = true;
                 }
                 if (m_theSlot.FTUE_Box_Counter >= 1 && m_theSlot.FTUE_C03_Upgrade)
                 {
                     m_theSlot.FTUE_C03_Upgrade = false;
-                    request = true;
+                    saveNeeded = true;
                 }
 
-                if (request)
+                if (saveNeeded)
                 {
                     GameApp.Instance.RequestSaveGame(null);
                 }
@@ -224,7 +224,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows
             UpdateRewardCounter();
         }
 
-        /* UtilE, updates the reward counter */
+        /* Updates the reward counter */
         private void UpdateRewardCounter()
         {
             if (m_theRewardUserData != null)
@@ -243,13 +243,13 @@ namespace DRATAVIO.ECDS2017.UI.Windows
             UpdateRewardCounter();
         }
         
-        /* UtilE, updates the box materials */
-        private void UpdateBoxMaterials(float _value)
+        /* Updates the box materials */
+        private void UpdateBoxMaterials(float _opacity)
         {
-            InventoryFullParent.SetActive(_value < 1);
+            InventoryFullParent.SetActive(_opacity < 1);
             foreach (Material material in BoxMaterials)
             {
-                material.SetFloat("_Opacity", _value);
+                material.SetFloat("_Opacity", _opacity);
             }
         }
     }

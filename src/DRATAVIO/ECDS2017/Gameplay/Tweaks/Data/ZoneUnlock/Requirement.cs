@@ -22,7 +22,7 @@ namespace DRATAVIO.ECDS2017.Gameplay.Tweaks.Data.ZoneUnlock
     [JsonDerivedType(typeof(OwnSpecificCarRequirement), "OwnSpecificCar")]
     public abstract class Requirement
     {
-        public abstract bool IsFullilled();
+        public abstract bool IsFullFilled();
 
         /// <summary>
         /// The progress or the thing required, as shown beside the condition.

@@ -40,10 +40,10 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.A03_ModeSelectionZones {
         /// </summary>
         protected override void SelectDefaultItems() {
             ECDS2017Slot ecds2017Slot = Singleton<GameApp>.Instance.UserMgr.GetCurrentUser.GetCurrentSlot<ECDS2017Slot>();
-            ZoneData _zoneData = ecds2017Slot.SelectedZone;
-            var itemC = this.m_items.FirstOrDefault(_i => _i.Item.ZoneId == _zoneData.ZoneType);
-            if (itemC != null) {
-                itemC.Select();
+            ZoneData zoneData = ecds2017Slot.SelectedZone;
+            var zoneItem = this.m_items.FirstOrDefault(_i => _i.Item.ZoneId == zoneData.ZoneType);
+            if (zoneItem != null) {
+                zoneItem.Select();
             }
         }
 

@@ -98,8 +98,8 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.A03_ModeSelectionZones {
             // container.
             if (!m_isOwned) {
                 GameApp theApp = Singleton<GameApp>.Instance;
-                TweaksBackendAddon _tweaks = theApp.GetAddon<IBackendAddon>(TweaksBackendAddon.ADDON_TOKEN) as TweaksBackendAddon;
-                ZoneUnlockRequirement zoneUnlockReq = (_tweaks.Data as ECDS2017TweaksData).GetZoneUnlockRequirement(Item.ZoneId);
+                TweaksBackendAddon tweaksAddon = theApp.GetAddon<IBackendAddon>(TweaksBackendAddon.ADDON_TOKEN) as TweaksBackendAddon;
+                ZoneUnlockRequirement zoneUnlockReq = (tweaksAddon.Data as ECDS2017TweaksData).GetZoneUnlockRequirement(Item.ZoneId);
 
                 // A null list counts as zero requirements and hides both rows. Only the first two
                 // are shown: with three, the third is not displayed.
@@ -113,9 +113,9 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.A03_ModeSelectionZones {
 
                     // A fulfilled requirement shows its check mark and the complete colour;
                     // otherwise the value text is white.
-                    bool fullFilled = req.IsFullilled();
+                    bool fullFilled = req.IsFullFilled();
 
-                    lbrequeriment1Header.text = GetTitleFormRequirement(req);
+                    lbrequeriment1Header.text = GetTitleFromRequirement(req);
                     spRequeriment1Icon.sprite = CarClass2Text.GetIconFromRequirement(AvailableCars, AvailableCarClasses, req);
                     lbrequeriment1RequerimentValue.text = req.GetDisplayString();
                     lbrequeriment1RequerimentValue.color = fullFilled ? requerimentCompleteColor : Color.white;
@@ -124,9 +124,9 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.A03_ModeSelectionZones {
 
                     if (countRequirement > 1) {
                         req = zoneUnlockReq.Requirements[1];
-                        fullFilled = req.IsFullilled();
+                        fullFilled = req.IsFullFilled();
 
-                        lbrequeriment2Header.text = GetTitleFormRequirement(req);
+                        lbrequeriment2Header.text = GetTitleFromRequirement(req);
                         spRequeriment2Icon.sprite = CarClass2Text.GetIconFromRequirement(AvailableCars, AvailableCarClasses, req);
                         lbrequeriment2RequerimentValue.text = req.GetDisplayString();
                         lbrequeriment2RequerimentValue.color = fullFilled ? requerimentCompleteColor : Color.white;
@@ -147,7 +147,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.A03_ModeSelectionZones {
         /// Returns an empty string when there is no translation manager or the requirement type is
         /// not listed.
         /// </summary>
-        private string GetTitleFormRequirement(Requirement _req) {
+        private string GetTitleFromRequirement(Requirement _req) {
             if (m_translationMgr != null) {
                 // The "is" test also matches subclasses, so TotalOwnedCarCountRequirement is
                 // tested after the class-specific types; moving a broader type earlier would

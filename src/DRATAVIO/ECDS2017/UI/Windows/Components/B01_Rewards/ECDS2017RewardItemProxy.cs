@@ -53,7 +53,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.B01_Rewards
                     m_translationMgr = uiBackendAddon.TranslationMgr;
                     if (m_translationMgr != null)
                     {
-                        m_translationMgr.OnChangeTranlationEvent.AddListener(OnChangeTranlationEventHandler);
+                        m_translationMgr.OnChangeTranlationEvent.AddListener(OnChangeTranslationEventHandler);
                     }
                 }
             }
@@ -62,7 +62,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.B01_Rewards
         {
             if (m_translationMgr != null)
             {
-                m_translationMgr.OnChangeTranlationEvent.RemoveListener(OnChangeTranlationEventHandler);
+                m_translationMgr.OnChangeTranlationEvent.RemoveListener(OnChangeTranslationEventHandler);
                 m_translationMgr = null;
             }
             m_spawnMgr = null;
@@ -91,7 +91,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.B01_Rewards
         /// <summary>
         /// Keeps the new manager, then rebuilds the text in the new language.
         /// </summary>
-        private void OnChangeTranlationEventHandler(TranslationManager _translationMgr)
+        private void OnChangeTranslationEventHandler(TranslationManager _translationMgr)
         {
             m_translationMgr = _translationMgr;
             UpdateUIState();

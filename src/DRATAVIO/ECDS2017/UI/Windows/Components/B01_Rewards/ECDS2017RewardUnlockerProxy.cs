@@ -272,7 +272,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.B01_Rewards
 		/// Refresh proxy if the language changes
 		/// </summary>
 		/// <param name="_translationMgr">New translation manager.</param>
-		private void OnChangeTranlationEventHandler(TranslationManager _translationMgr)
+		private void OnChangeTranslationEventHandler(TranslationManager _translationMgr)
 		{
 			m_translationMgr = _translationMgr;
 

@@ -36,7 +36,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.B38_InGameZoneLocked
             // Nothing is shown until SetUnlockRequisite supplies a requirement.
             if (m_req != null)
             {
-                lbrequeriment1Header.text = GetTitleFormRequirement(m_req);
+                lbrequeriment1Header.text = GetTitleFromRequirement(m_req);
                 lbrequeriment1RequerimentValue.text = m_req.GetDisplayString();
             }
         }
@@ -44,7 +44,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.B38_InGameZoneLocked
         public void SetUnlockRequisite(Requirement _req)
         {
             m_req = _req;
-            bool isFullfilled = m_req.IsFullilled();
+            bool isFullfilled = m_req.IsFullFilled();
             spRequeriment1Icon.sprite = CarClass2Text.GetIconFromRequirement(AvailableCars, AvailableCarClasses, m_req);
             // A requirement that is met uses requerimentCompleteColor. One that is not met stays
             // white.
@@ -62,7 +62,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.B38_InGameZoneLocked
         /// Tests run in order, and the first type that matches decides the title. A type not listed
         /// here gets an empty title.
         /// </summary>
-        private string GetTitleFormRequirement(Requirement _req)
+        private string GetTitleFromRequirement(Requirement _req)
         {
 	        if (_req is TotalOwnedClassicCarCountRequirement)
 		        return m_translationMgr.GetString("STR_CLASS_CLASSIC");

@@ -75,9 +75,9 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C03_CarConfig
 
             private AvailableCarColors m_carColors;
 
-            public CachedCarColorList(AvailableCarColors _cars, Addon owner) : base(owner)
+            public CachedCarColorList(AvailableCarColors _carColors, Addon owner) : base(owner)
             {
-                m_carColors = _cars;
+                m_carColors = _carColors;
             }
 
             protected override void PopulateListImpl(System.Action<CarColor[]> callback)
@@ -126,11 +126,11 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C03_CarConfig
             var theSlot = GameApp.Instance.UserMgr.GetCurrentUser.GetCurrentSlot<SaveGame.Data.ECDS2017Slot>();
             var carColor = theSlot.CurrentCarData.SelectedCarColor;
 
-            var firstOrDefault = m_items.FirstOrDefault(_i => _i.Item.Id == carColor);
+            var savedColorItem = m_items.FirstOrDefault(_i => _i.Item.Id == carColor);
 
-            if (firstOrDefault != null)
+            if (savedColorItem != null)
             {
-                firstOrDefault.Select();
+                savedColorItem.Select();
             }
         }
 
@@ -150,7 +150,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C03_CarConfig
             // the event fires in that case.
             if (_count > 0 && m_garageStand != null)
             {
-                var color = (m_selecteds[0] as CarColorProxy).Item;
+                var color = m_selecteds[0].Item;
                 m_garageStand.ChangePaint(color);
                 OnCarColorChangeEvent.Invoke(color.Id);
             }

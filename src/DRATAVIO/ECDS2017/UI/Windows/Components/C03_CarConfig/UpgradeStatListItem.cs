@@ -141,8 +141,8 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C03_CarConfig
             // wallet events.
             m_theWallet.OnCurrencyChangeEvent.AddListener(OnCurrencyChangeEventHandler);
 
-            var saveGame = userData.GetCurrentSlot<ECDS2017Slot>();
-            m_currentCarData = saveGame.CurrentCarData;
+            var slot = userData.GetCurrentSlot<ECDS2017Slot>();
+            m_currentCarData = slot.CurrentCarData;
             GrabUpgradeData();
         }
         protected override void OnDisable()
@@ -322,18 +322,18 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C03_CarConfig
                                 }
 
                                 {
-                                    GameObject temp = null;
+                                    GameObject lockGO = null;
 
                                     if (index == 0)
                                     {
                                         if (ChildLocks.Length > index && (ChildLocks[index] != null))
                                         {
-                                            temp = ChildLocks[index];
+                                            lockGO = ChildLocks[index];
                                         }
                                         else
                                         {
-                                            temp = Instantiate(LockByStatPrefab, LockByStat1PlaceHolder.transform);
-                                            m_runtimeObjs.Add(temp);
+                                            lockGO = Instantiate(LockByStatPrefab, LockByStat1PlaceHolder.transform);
+                                            m_runtimeObjs.Add(lockGO);
                                         }
 
                                     }
@@ -341,21 +341,21 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C03_CarConfig
                                     {
                                         if (ChildLocks.Length > index && (ChildLocks[index] != null))
                                         {
-                                            temp = ChildLocks[index];
+                                            lockGO = ChildLocks[index];
                                         }
                                         else
                                         {
-                                            temp = Instantiate(LockByStatPrefab, LockByStat2PlaceHolder.transform);
-                                            m_runtimeObjs.Add(temp);
+                                            lockGO = Instantiate(LockByStatPrefab, LockByStat2PlaceHolder.transform);
+                                            m_runtimeObjs.Add(lockGO);
                                         }
                                     }
 
-                                    if (temp != null)
+                                    if (lockGO != null)
                                     {
-                                        var child = temp.GetComponent<LockByStatListItem>();
+                                        var child = lockGO.GetComponent<LockByStatListItem>();
                                         child.SetRequirement(requirement, m_theWallet, m_currentCarData);
 
-                                        temp.SetActive(true);
+                                        lockGO.SetActive(true);
                                     }
                                     index++;
 
@@ -389,24 +389,24 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C03_CarConfig
                         // requirement card.
                         default:
                             {
-                                GameObject temp = null;
+                                GameObject requisiteGO = null;
 
                                 if (childrenIndex < RequisitesChilds.Length && (RequisitesChilds[childrenIndex] != null))
                                 {
-                                    temp = RequisitesChilds[childrenIndex];
+                                    requisiteGO = RequisitesChilds[childrenIndex];
                                     childrenIndex++;
                                 }
                                 else
                                 {
-                                    temp = Instantiate(RequisitePrefab, RequisitesPlaceHolder.transform);
-                                    m_runtimeObjs.Add(temp);
+                                    requisiteGO = Instantiate(RequisitePrefab, RequisitesPlaceHolder.transform);
+                                    m_runtimeObjs.Add(requisiteGO);
                                 }
 
 
-                                var child = temp.GetComponent<UpgradeRequirementStatListItem>();
+                                var child = requisiteGO.GetComponent<UpgradeRequirementStatListItem>();
                                 child.SetRequirement(requirement, m_theWallet, m_currentCarData.CarType);
 
-                                temp.SetActive(true);
+                                requisiteGO.SetActive(true);
 
                             }
                             break;
@@ -420,14 +420,14 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C03_CarConfig
                     {
                         // Two reward items: the stat gaining a level and the rank increment from
                         // this upgrade.
-                        var temp = Instantiate(RewardPrefab, LevelPlaceHolder.transform);
-                        m_runtimeObjs.Add(temp);
-                        var reward = temp.GetComponent<RewardStatListItem>();
+                        var rewardGO = Instantiate(RewardPrefab, LevelPlaceHolder.transform);
+                        m_runtimeObjs.Add(rewardGO);
+                        var reward = rewardGO.GetComponent<RewardStatListItem>();
                         reward.SetStat(this.UpgradeType);
 
-                        temp = Instantiate(RewardPrefab, RankPlaceHolder.transform);
-                        m_runtimeObjs.Add(temp);
-                        reward = temp.GetComponent<RewardStatListItem>();
+                        rewardGO = Instantiate(RewardPrefab, RankPlaceHolder.transform);
+                        m_runtimeObjs.Add(rewardGO);
+                        reward = rewardGO.GetComponent<RewardStatListItem>();
                         reward.SetRank(m_upgradeData.RankIncrement);
                     }
 
@@ -482,24 +482,24 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.C03_CarConfig
         /// </summary>
         string GetCurrentValue()
         {
-            var value = m_tweaksData.GetMaxCarStat(m_currentCarData.CarType, this.UpgradeType);
+            var maxLevel = m_tweaksData.GetMaxCarStat(m_currentCarData.CarType, this.UpgradeType);
 
             switch (this.UpgradeType)
             {
                 case Enums.UpgradeType.POWER:
                     return string.Format("{0}/{1}",
                                          m_currentCarData.SpeedUpdadeLevel.StoredValue + 1,
-                                         value + 1);
+                                         maxLevel + 1);
                 case Enums.UpgradeType.BRAKE:
                     return string.Format("{0}/{1}",
                                         m_currentCarData.BrakeUpgradeLevel.StoredValue + 1,
-                                        value + 1);
+                                        maxLevel + 1);
 
 
                 case Enums.UpgradeType.HANDLING:
                     return string.Format("{0}/{1}",
                                          m_currentCarData.HandlingUpgradeLevel.StoredValue + 1,
-                                         value + 1);
+                                         maxLevel + 1);
 
             }
 

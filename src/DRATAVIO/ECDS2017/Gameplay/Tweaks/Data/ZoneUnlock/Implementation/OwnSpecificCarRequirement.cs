@@ -12,7 +12,7 @@ namespace DRATAVIO.ECDS2017.Gameplay.Tweaks.Data.ZoneUnlock.Implementation
     {
         public CarType CarType;
 
-        public override bool IsFullilled()
+        public override bool IsFullFilled()
         {
             return GetCurrentSlot().GetCarData(CarType).Owned.StoredValue;
         }

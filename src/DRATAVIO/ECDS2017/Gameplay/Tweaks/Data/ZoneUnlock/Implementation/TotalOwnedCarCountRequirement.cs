@@ -27,7 +27,7 @@ namespace DRATAVIO.ECDS2017.Gameplay.Tweaks.Data.ZoneUnlock.Implementation
             }
         }
 
-        public override bool IsFullilled()
+        public override bool IsFullFilled()
         {
             return GetOwnedCount() >= Count;
         }
