@@ -7,13 +7,13 @@ using UnityEngine;
 public class ReplayDemo : MonoBehaviour
 {
     public Transform RotatingGO;
-    private bool m_AvaibleNotified;
+    private bool m_AvailableNotified;
     private string m_lastError = string.Empty;
 
     public void OnChangeAvailabilityEventHandler(bool newState)
     {
         // Only records that an availability change arrived; newState is not used.
-        m_AvaibleNotified = true;
+        m_AvailableNotified = true;
     }
 
     void OnGUI()
@@ -50,7 +50,7 @@ public class ReplayDemo : MonoBehaviour
             GUI.Label(new Rect(10, 10, 500, 200), "Not Available");
         }
 
-        GUI.Label(new Rect(300, 10, 520, 50), "Notified: " + (m_AvaibleNotified ? "Yes" : "No"));
+        GUI.Label(new Rect(300, 10, 520, 50), "Notified: " + (m_AvailableNotified ? "Yes" : "No"));
         GUI.Label(new Rect(10, 220, 500, 50), "Last error: " + Binding.LastError);
         GUI.Label(new Rect(10, 280, 500, 50), "Last exception: " + m_lastError);
 
@@ -75,8 +75,8 @@ public class ReplayDemo : MonoBehaviour
         {
             // Scaling by frame time gives about 60 degrees per second on each axis, whatever the
             // frame rate.
-            float coeff = Time.deltaTime * 60f;
-            RotatingGO.Rotate(coeff, coeff, coeff);
+            float degrees = Time.deltaTime * 60f;
+            RotatingGO.Rotate(degrees, degrees, degrees);
         }
     }
 }

@@ -29,7 +29,7 @@ namespace GameLibrary.Core.Addons
             yield break;
         }
 
-        protected virtual void DeinitializedImpl()
+        protected virtual void DeinitializeImpl()
         {
         }
 
@@ -48,7 +48,7 @@ namespace GameLibrary.Core.Addons
 
         internal void Deinitialize()
         {
-            DeinitializedImpl();
+            DeinitializeImpl();
         }
     }
 }

@@ -29,7 +29,7 @@ namespace GameLibrary.Core.UI.Localization
             if (l_uiAddon != null && l_uiAddon.TranslationMgr != null)
             {
                 m_listenedMgr = m_translationMgr = l_uiAddon.TranslationMgr;
-                m_listenedMgr.OnChangeTranlationEvent.AddListener(OnChangeTranslationEventHandler);
+                m_listenedMgr.OnChangeTranslationEvent.AddListener(OnChangeTranslationEventHandler);
                 DoTranslateImpl();
             }
         }
@@ -38,7 +38,7 @@ namespace GameLibrary.Core.UI.Localization
         {
             if (m_listenedMgr != null)
             {
-                m_listenedMgr.OnChangeTranlationEvent.RemoveListener(OnChangeTranslationEventHandler);
+                m_listenedMgr.OnChangeTranslationEvent.RemoveListener(OnChangeTranslationEventHandler);
                 m_listenedMgr = null;
             }
             m_translationMgr = null;

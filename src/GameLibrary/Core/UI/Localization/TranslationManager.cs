@@ -16,12 +16,12 @@ namespace GameLibrary.Core.UI.Localization
         {
         }
 
-        public ChangeTranslationEvent OnChangeTranlationEvent = new ChangeTranslationEvent();
+        public ChangeTranslationEvent OnChangeTranslationEvent = new ChangeTranslationEvent();
 
         private readonly Dictionary<string, string> m_texts = new Dictionary<string, string>();
 
         /// <summary>
-        /// Loads the language, then raises OnChangeTranlationEvent.
+        /// Loads the language, then raises OnChangeTranslationEvent.
         /// </summary>
         public void LoadLocale(SystemLanguage _language)
         {
@@ -40,7 +40,7 @@ namespace GameLibrary.Core.UI.Localization
                     m_texts[l_line.Substring(0, l_separator).Trim()] = l_line.Substring(l_separator + 1).TrimEnd('\r').Replace("\\n", "\n");
                 }
             }
-            OnChangeTranlationEvent.Invoke(this);
+            OnChangeTranslationEvent.Invoke(this);
         }
 
         public string GetString(string _key, params object[] _args)

@@ -15,14 +15,14 @@ namespace GameLibrary.Platform.iOS.ForceTouch
         public Window PeekWindow;
         public Text InfoText;
 
-        private ForceTouch m_forceTouchProxy;
+        private ForceTouch m_forceTouch;
         private float m_pressureRatio;
         private float m_pressureDuration;
         private bool m_isStable;
 
         private void Awake()
         {
-            m_forceTouchProxy = GetComponent<ForceTouch>();
+            m_forceTouch = GetComponent<ForceTouch>();
         }
 
         public void ShowWindow()
@@ -36,19 +36,19 @@ namespace GameLibrary.Platform.iOS.ForceTouch
         }
 
         /// <summary>
-        /// val is a 0..1 pressure ratio, shown as a percentage; delta is shown as the duration
-        /// value.
+        /// pressureRatio is a 0..1 pressure ratio, shown as a percentage; duration is shown as the
+        /// duration value.
         /// </summary>
-        public void UpdateValue(float val, float delta, bool stable)
+        public void UpdateValue(float pressureRatio, float duration, bool isStable)
         {
-            m_pressureRatio = val;
-            m_pressureDuration = delta;
-            m_isStable = stable;
+            m_pressureRatio = pressureRatio;
+            m_pressureDuration = duration;
+            m_isStable = isStable;
         }
 
         void Update()
         {
-            if(m_forceTouchProxy.IsTouchPressureEnabled)
+            if(m_forceTouch.IsTouchPressureEnabled)
             {
                 if(Input.touchCount > 0)
                 {

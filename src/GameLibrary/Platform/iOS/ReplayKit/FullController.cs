@@ -45,7 +45,7 @@ namespace GameLibrary.Platform.iOS.ReplayKit
             }
             if(IsState("ShareIsHide") && Binding.IsRecording)
             {
-                StartRecodingAnimation();
+                StartRecordingAnimation();
             }
 
             if (IsState("ShowRecording") || IsState("ShareIsHide"))
@@ -82,7 +82,7 @@ namespace GameLibrary.Platform.iOS.ReplayKit
                 Binding.StartRecording(UseMicrophone);
                 if (IsState("ShowRecording"))
                 {
-                    StartRecodingAnimation();
+                    StartRecordingAnimation();
                 }
             }
         }
@@ -100,7 +100,7 @@ namespace GameLibrary.Platform.iOS.ReplayKit
             }
         }
 
-        private void StartRecodingAnimation()
+        private void StartRecordingAnimation()
         {
             if (IsState("ShareIsHide"))
             {

@@ -43,7 +43,7 @@ namespace GameLibrary.Revenue.Ads.Addons
         /// <summary>
         /// Drops the backend reference, which InitializeImpl fetches again.
         /// </summary>
-        protected override void DeinitializedImpl()
+        protected override void DeinitializeImpl()
         {
             m_backend = null;
         }

@@ -21,7 +21,7 @@ namespace GameLibrary.Core.UI.Windows.Controller
         private readonly List<Window> m_screens = new List<Window>();
         private readonly List<Window> m_popups = new List<Window>();
         private readonly Queue<Action> m_requests = new Queue<Action>();
-        private Window m_loading;
+        private Window m_loadingWindow;
         private bool m_loadingShown;
         private bool m_busy;
 
@@ -60,7 +60,7 @@ namespace GameLibrary.Core.UI.Windows.Controller
             m_windows[_windowId] = l_window;
             if (_view is LoadingWindowViewController)
             {
-                m_loading = l_window;
+                m_loadingWindow = l_window;
             }
         }
 
@@ -106,17 +106,17 @@ namespace GameLibrary.Core.UI.Windows.Controller
         /// </summary>
         public void ShowLoading(WindowConfiguration _configuration)
         {
-            if (m_loading == null)
+            if (m_loadingWindow == null)
             {
                 return;
             }
             if (m_loadingShown)
             {
-                Configure(m_loading, _configuration);
+                Configure(m_loadingWindow, _configuration);
                 return;
             }
             m_loadingShown = true;
-            Show(m_loading, _configuration, true);
+            Show(m_loadingWindow, _configuration, true);
         }
 
         public void HideLoading()
@@ -126,7 +126,7 @@ namespace GameLibrary.Core.UI.Windows.Controller
                 return;
             }
             m_loadingShown = false;
-            Hide(m_loading);
+            Hide(m_loadingWindow);
             RunRequests();
         }
 
@@ -164,7 +164,7 @@ namespace GameLibrary.Core.UI.Windows.Controller
                 Debug.LogError("[ui] no window " + _windowId);
                 return;
             }
-            if (l_window == m_loading)
+            if (l_window == m_loadingWindow)
             {
                 ShowLoading(_configuration);
             }

@@ -27,7 +27,7 @@ namespace GameLibrary.Core.UI.Windows.ViewController
             if (m_translationMgr != _translationMgr)
             {
                 m_translationMgr = _translationMgr;
-                m_translationMgr.OnChangeTranlationEvent.AddListener(OnChangeTranslationEventHandler);
+                m_translationMgr.OnChangeTranslationEvent.AddListener(OnChangeTranslationEventHandler);
             }
             DoTranslateImpl();
         }

@@ -45,13 +45,13 @@ namespace GameLibrary.Revenue.Ads.Heyzap.Addons
         }//end protected override IEnumerator InitializeImpl(GameApp _instance)
 
         //--------------------------------------------------------------
-        protected override void DeinitializedImpl()
+        protected override void DeinitializeImpl()
         {
             if (HeyzapManager != null)
             {
                 HeyzapManager = null;
             }//end if (HeyzapManager != null)
-        }//end protected override void DeinitializedImpl()
+        }//end protected override void DeinitializeImpl()
 
     }
 }//end namespace GameLibrary.Revenue.Ads.Heyzap.Addons

@@ -16,7 +16,7 @@ namespace GameLibrary.Revenue.Ads.Heyzap.Addons
         //----------------------------------------------------------------------
         // members
         private HeyzapManager m_heyzapManager = null;
-        private bool m_interestitialAllowed = false;
+        private bool m_interstitialAllowed = false;
         private IEnumerator m_wakeupCoroutine = null;
 
         public HeyzapRevenueAdsAddon (HeyzapRevenueAdsAddonConfig _config) : base(_config) { }
@@ -30,7 +30,7 @@ namespace GameLibrary.Revenue.Ads.Heyzap.Addons
         public override bool ShowIncentivizedAd(){ if (m_heyzapManager == null) return false; return m_heyzapManager.ShowIncentivizedAd();}
 
         public override void FetchInterstitialAd(){ if (m_heyzapManager == null) return; m_heyzapManager.FetchInterstitialAd(); }
-        public override bool ShowInterstitialAd(){ if (m_heyzapManager == null) return false; if (!m_interestitialAllowed) return false; m_interestitialAllowed = false; return m_heyzapManager.ShowInterstitialAd();}
+        public override bool ShowInterstitialAd(){ if (m_heyzapManager == null) return false; if (!m_interstitialAllowed) return false; m_interstitialAllowed = false; return m_heyzapManager.ShowInterstitialAd();}
 
         public override void FetchBannerAd(){ if (m_heyzapManager == null) return; m_heyzapManager.FetchBannerAd(); }
         public override void ShowTopBannerAd(){ if (m_heyzapManager == null) return; m_heyzapManager.ShowTopBannerAd(); }
@@ -57,7 +57,7 @@ namespace GameLibrary.Revenue.Ads.Heyzap.Addons
         }//end protected override IEnumerator InitializeImpl(GameApp _theApp)
 
         //----------------------------------------------------------------------
-        protected override void DeinitializedImpl()
+        protected override void DeinitializeImpl()
         {
             if (m_wakeupCoroutine != null && GameApp.IsInstanceValid)
             {
@@ -71,8 +71,8 @@ namespace GameLibrary.Revenue.Ads.Heyzap.Addons
 
                 m_heyzapManager = null;
             }
-            base.DeinitializedImpl();
-        }//end protected override void DeinitializedImpl()
+            base.DeinitializeImpl();
+        }//end protected override void DeinitializeImpl()
 
         //----------------------------------------------------------------------
         private IEnumerator WakeUpCoroutine()
@@ -81,7 +81,7 @@ namespace GameLibrary.Revenue.Ads.Heyzap.Addons
             {
                 yield return new WaitForSecondsRealtime(5 * 60);
 
-                m_interestitialAllowed = true;
+                m_interstitialAllowed = true;
             }
         }
     }//end public sealed class HeyzapRevenueAdsAddon : RevenueAdsAddon

@@ -53,7 +53,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.B01_Rewards
                     m_translationMgr = uiBackendAddon.TranslationMgr;
                     if (m_translationMgr != null)
                     {
-                        m_translationMgr.OnChangeTranlationEvent.AddListener(OnChangeTranslationEventHandler);
+                        m_translationMgr.OnChangeTranslationEvent.AddListener(OnChangeTranslationEventHandler);
                     }
                 }
             }
@@ -62,7 +62,7 @@ namespace DRATAVIO.ECDS2017.UI.Windows.Components.B01_Rewards
         {
             if (m_translationMgr != null)
             {
-                m_translationMgr.OnChangeTranlationEvent.RemoveListener(OnChangeTranslationEventHandler);
+                m_translationMgr.OnChangeTranslationEvent.RemoveListener(OnChangeTranslationEventHandler);
                 m_translationMgr = null;
             }
             m_spawnMgr = null;
